@@ -526,7 +526,7 @@ namespace TorlaNia
         private void a_Click(object sender, EventArgs e)
         {
             Button labl = sender as Button;
-            int id = System.Convert.ToInt32(labl.Name.Substring(1, 1));
+            int id = System.Convert.ToInt32(labl.Name.Substring(1));
             pOffset = 0;
             showPeds = !showPeds;
             startTime = endTime = 0;

@@ -263,9 +263,9 @@ namespace TorlaNia
 		private void actName_Leave (object sender, System.EventArgs e)
 		{
 			TextBox tb		= sender as TextBox;
-			// Here the second character is used as a zero-based index without adjustment. It picks
-			// a pedometer when showPeds is set, otherwise an activity of selectedPed.
-			int sel			= Convert.ToInt32 (tb.Name.Substring (1,1));
+			// The digits after the first character are a zero-based index without adjustment. It
+			// picks a pedometer when showPeds is set, otherwise an activity of selectedPed.
+			int sel			= Convert.ToInt32 (tb.Name.Substring (1));
 			string s		= tb.Text;	
 
 			// Write back only when the text really differs, so merely leaving the box does not
@@ -280,7 +280,7 @@ namespace TorlaNia
 		void doActName (object sender)
 		{
 			TextBox tb		= sender as TextBox;
-			int sel			= Convert.ToInt32 (tb.Name.Substring (1,1));
+			int sel			= Convert.ToInt32 (tb.Name.Substring (1));
 
 			changeActName (sel, tb.Text);
 

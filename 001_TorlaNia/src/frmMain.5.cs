@@ -33,8 +33,7 @@ namespace TorlaNia
 			catch(Exception e)
 			{
 				fs = new System.IO.FileStream(id, System.IO.FileMode.Open);
-				string s = e.Message.Substring(0,MaxPedlist);
-				if(s == "Unable to cast")
+				if(e is InvalidCastException)
 				{
 					// try as EWData
 					try
@@ -109,7 +108,7 @@ namespace TorlaNia
 			if(fileCount > 0)
 			{
 				string xx = fileList[0].Substring(settings.dataPath.Length,3);
-				yeardir = (xx == @"\20");
+				yeardir = (xx == System.IO.Path.DirectorySeparatorChar + "20");
 			}
 			if(yeardir)
 			{

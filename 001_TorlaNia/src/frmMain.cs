@@ -414,7 +414,7 @@ namespace TorlaNia
 			string localPath = Application.CommonAppDataPath;
 			// CommonAppDataPath ends in a version folder. Dropping the last path component keeps
 			// the data folder the same across versions.
-			aPath = localPath.Remove(localPath.LastIndexOf('\\'));
+			aPath = localPath.Remove(localPath.LastIndexOf(Path.DirectorySeparatorChar));
 
 			myPen = new Pen(Color.Black);
 

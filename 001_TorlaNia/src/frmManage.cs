@@ -142,6 +142,12 @@ namespace TorlaNia
 			initResources();
 		}
 
+		[STAThread]
+		static void Main()
+		{
+			Application.Run(new frmManage());
+		}
+
 		private void initResources()
 		{
 			Text = LocRM.GetString("frmManage");
@@ -205,7 +211,7 @@ namespace TorlaNia
 		{
 			try 
 			{
-				dataPath = Application.UserAppDataRegistry.GetValue("datapath", aPath).ToString();
+				dataPath = Application.UserAppDataRegistry.GetValue("dataPath", aPath).ToString();
 			} 
 			catch (Exception ex) 
 			{
@@ -469,7 +475,7 @@ namespace TorlaNia
 			if (fileCount > 0) 
             {
 				string tt = fileList[0].Substring(dataPath.Length, 3);
-				if (tt == @"\20") ok = true;
+				if (tt == Path.DirectorySeparatorChar + "20") ok = true;
 			}
 			if (ok == true)
 			{
@@ -541,7 +547,7 @@ namespace TorlaNia
 			catch(Exception ValExc)
 			{
 				fsIn = new FileStream(id, FileMode.Open);
-				if (ValExc.Message.Substring(0,StepTextLen) == "Unable to cast") 
+				if (ValExc is InvalidCastException) 
 				{
 					try 
 					{ 
