@@ -1,0 +1,92 @@
+using System;
+using System.Drawing;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+
+namespace TorlaNia.Tests
+{
+    /// <summary>
+    /// TorlaNia as a user starts it, on a data folder and a folder of stand-in pedometers of the test's own.
+    /// </summary>
+    static class App
+    {
+        public static frmMain Open(string data, string devices = null)
+        {
+            Environment.SetEnvironmentVariable("XYFD_DEVICES", devices ?? Ui.TempDir());
+            frmMain f = new frmMain();
+            f.Show();
+            f.configPath = data;
+            f.settings.dataPath = data;
+            f.getDateFiles();
+            Ui.Call(f, "selectDate", DateTime.Today, true);
+            return f;
+        }
+
+        /// <summary>A pedometer whose activities follow each other from slot start, one array of
+        /// two-minute counts each.</summary>
+        public static EWStruct2 Ped(int id, string name, int start, params int[][] acts)
+        {
+            EWStruct2 p = new EWStruct2();
+            p.pedID = id;
+            p.pedName = name;
+            p.pedStride = 70;
+            int slot = start;
+            for (int a = 0; a < acts.Length; a++)
+            {
+                p.pedActs[a].aStart = (short)slot;
+                p.pedActs[a].dStart = DateTime.Today.AddMinutes(slot * 2);
+                foreach (int n in acts[a])
+                {
+                    p.wStep[slot++] = (ushort)n;
+                    p.pedActs[a].steps += (ushort)n;
+                }
+                p.pedActs[a].aEnd = (short)slot;
+                p.pedActs[a].dEnd = DateTime.Today.AddMinutes(slot * 2);
+            }
+            return p;
+        }
+
+        /// <summary>Saves a day of these pedometers, as the download does, and opens it.</summary>
+        public static void ShowDay(frmMain f, DateTime date, params EWStruct2[] peds)
+        {
+            EWData2 d = new EWData2(50);
+            d.date = date;
+            peds.CopyTo(d.peds, 0);
+            Ui.Call(f, "SerializeDate", d);
+            f.getDateFiles();
+            Ui.Call(f, "selectDate", date, false);
+        }
+
+        /// <summary>The two pedometers most tests show: ANNA walks three activities, BEN two.</summary>
+        public static void TwoPeds(frmMain f)
+        {
+            ShowDay(f, DateTime.Today,
+                Ped(523413, "ANNA", 270, new[] { 57, 80 }, new[] { 120, 110, 95 }, new[] { 30 }),
+                Ped(100021, "BEN", 270, new[] { 40, 60 }, new[] { 90, 0, 10 }));
+        }
+
+        public static EWData2 ReadDay(string data, DateTime date)
+        {
+            string path = Path.Combine(data, date.ToString("yyyy"), date.ToString("MM"), date.ToString("yyyyMMdd") + ".ewd");
+            using (FileStream fs = File.OpenRead(path))
+                return (EWData2)new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter().Deserialize(fs);
+        }
+
+        public static bool HasColour(Bitmap img, Color c)
+        {
+            for (int x = 0; x < img.Width; x += 2)
+                for (int y = 0; y < img.Height; y += 2)
+                    if (img.GetPixel(x, y).ToArgb() == c.ToArgb()) return true;
+            return false;
+        }
+
+        /// <summary>Waits for a form of another thread (frmError, a dialog) to open.</summary>
+        public static T Find<T>(Func<T, bool> which = null) where T : Form
+        {
+            T found = null;
+            Ui.Pump(() => (found = Application.OpenForms.OfType<T>().FirstOrDefault(which ?? (x => true))) != null);
+            return found;
+        }
+    }
+}
