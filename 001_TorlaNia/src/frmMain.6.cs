@@ -236,7 +236,6 @@ namespace TorlaNia
 			// largest value, rounded up here as drawVBar rounds it.
 			int top = (hCaption == "") ? max : (max + maj - 1) / maj * maj;
 			Font f = new Font("Comic Sans", 10);
-			StringFormat sf = new StringFormat(StringFormatFlags.DirectionVertical);
 			Pen p = new Pen(Color.Black, 2);
 			gg.DrawLine(p, chart.Left, chart.Top, chart.Left, chart.Bottom);
 			gg.DrawLine(p, chart.Left, chart.Bottom, chart.Right, chart.Bottom);
@@ -248,12 +247,23 @@ namespace TorlaNia
 				gg.DrawLine(p, chart.Left - 5, y, chart.Left, y);
 				gg.DrawString(v.ToString(), f, Brushes.Black, chart.Left - 6 - sz.Width, y - sz.Height / 2);
 			}
-			gg.DrawString(vCaption, f, Brushes.Black, chart1.Left + 2, chart.Top, sf);
+			drawUpwards(vCaption, f, chart1.Left + 2, chart.Top + chart.Height / 2);
 			SizeF hs = gg.MeasureString(hCaption, f);
 			gg.DrawString(hCaption, f, Brushes.Black, chart.Left + (chart.Width - hs.Width) / 2, chart.Bottom + 6);
 			f.Dispose();
-			sf.Dispose();
 			p.Dispose();
+		}
+
+		/// <summary>
+		/// An axis caption reading upwards, centred on y.
+		/// </summary>
+		private void drawUpwards(string s, Font f, float x, float y)
+		{
+			System.Drawing.Drawing2D.GraphicsState state = gg.Save();
+			gg.TranslateTransform(x, y + gg.MeasureString(s, f).Width / 2);
+			gg.RotateTransform(-90);
+			gg.DrawString(s, f, Brushes.Black, 0, 0);
+			gg.Restore(state);
 		}
 
 		/// <summary>
@@ -279,26 +289,30 @@ namespace TorlaNia
 			if (!cbAxes.Checked || top <= 0 || maj <= 0)
 				return;
 			Font f = new Font("Comic Sans", 10);
-			StringFormat sf = new StringFormat(StringFormatFlags.DirectionVertical);
 			Pen p = new Pen(Color.Black, 2);
 			gg.DrawLine(p, chart.Left, chart.Top, chart.Left, chart.Bottom);
 			gg.DrawLine(p, chart.Left, chart.Bottom, chart.Right, chart.Bottom);
 			p.Width = 1;
-			float h = 0;
+			float h = 0, free = chart1.Left;
 			for (int v = 0; v <= top; v += maj)
 			{
 				int x = chart.Left + (int)((long)v * chart.Width / top);
 				string s = time ? MinsToTime(startTime * 2 + v) : v.ToString();
 				SizeF sz = gg.MeasureString(s, f);
+				float left = Math.Min(x - sz.Width / 2, chart1.Right - sz.Width);
 				h = sz.Height;
 				gg.DrawLine(p, x, chart.Bottom, x, chart.Bottom + 5);
-				gg.DrawString(s, f, Brushes.Black, x - sz.Width / 2, chart.Bottom + 6);
+				// A number that would overlap the one before is left out; its tick stays.
+				if (left >= free)
+				{
+					gg.DrawString(s, f, Brushes.Black, left, chart.Bottom + 6);
+					free = left + sz.Width + sz.Height;
+				}
 			}
 			SizeF vs = gg.MeasureString(vCaption, f);
 			gg.DrawString(vCaption, f, Brushes.Black, chart.Left + (chart.Width - vs.Width) / 2, chart.Bottom + 10 + h);
-			gg.DrawString(hCaption, f, Brushes.Black, chart1.Left + 2, chart.Top, sf);
+			drawUpwards(hCaption, f, chart1.Left + 2, chart.Top + chart.Height / 2);
 			f.Dispose();
-			sf.Dispose();
 			p.Dispose();
 		}
 
