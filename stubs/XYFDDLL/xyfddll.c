@@ -38,6 +38,7 @@ typedef struct {
 static Device devs[MAXDEV];
 static int ndev, nextHandle = 1, running;
 static intptr_t window;
+static MonoDomain *domain;     /* the window's application domain */
 static pthread_t watcher;
 static pthread_mutex_t lock = PTHREAD_MUTEX_INITIALIZER;
 static MonoMethod *postMethod;
@@ -52,7 +53,7 @@ static void post(int msg, intptr_t wp, intptr_t lp)
     MonoObject *exc = NULL, *dummy;
     /* The runtime's own way in for a foreign thread: on the way out the thread is left GC-safe,
      * so that a collection does not wait for it while it sleeps here. */
-    void *cookie = mono_threads_attach_coop(mono_get_root_domain(), (void **)&dummy);
+    void *cookie = mono_threads_attach_coop(domain, (void **)&dummy);
     if (!postMethod) {
         MonoAssemblyName *an = mono_assembly_name_new("System.Windows.Forms");
         MonoAssembly *a = mono_assembly_loaded(an);
@@ -182,6 +183,7 @@ int USB_Init(intptr_t hwnd)
 {
     pthread_mutex_lock(&lock);
     window = hwnd;
+    domain = mono_domain_get();
     ndev = 0;
     pthread_mutex_unlock(&lock);
     if (running) return 0;
