@@ -15,6 +15,10 @@ namespace TorlaNia.Tests
         {
             Environment.SetEnvironmentVariable("XYFD_DEVICES", devices ?? Ui.TempDir());
             frmMain f = new frmMain();
+            // The splash runs on a thread of its own, and Mono's X11 driver trips when a window of
+            // another thread closes meanwhile: the test goes on once the splash has closed itself.
+            Ui.Pump(() => Application.OpenForms.OfType<frmSplash>().Any(), 2000);
+            Ui.Pump(() => !Application.OpenForms.OfType<frmSplash>().Any(), 10000);
             f.Show();
             f.configPath = data;
             f.settings.dataPath = data;

@@ -1,0 +1,108 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Runtime.Serialization.Formatters.Binary;
+using System.Windows.Forms;
+using Xunit;
+
+namespace TorlaNia.Tests
+{
+    public class DayTests
+    {
+        static EWData2 Today(frmMain f)
+        {
+            return Ui.Get<EWData2>(f, "today");
+        }
+
+        [Fact]
+        public void SavedDaysAreBoldedAndReachedByCalendarPreviousAndNext()
+        {
+            Ui.Run(() =>
+            {
+                frmMain f = App.Open(Ui.TempDir());
+                DateTime d3 = DateTime.Today.AddDays(-3), d1 = DateTime.Today.AddDays(-1);
+                App.ShowDay(f, d3, App.Ped(1, "ANNA", 271, new[] { 57 }));
+                App.ShowDay(f, d1, App.Ped(2, "BEN", 271, new[] { 40 }));
+                Ui.Call(f, "selectDate", DateTime.Today, true);
+                f.getDateFiles();
+                MonthCalendar mc1 = Ui.Get<MonthCalendar>(f, "mc1");
+                Assert.Contains(d3, mc1.BoldedDates);
+                Assert.Contains(d1, mc1.BoldedDates);
+
+                Ui.Call(f, "bPrevDate_Click", f, EventArgs.Empty);
+                Assert.Equal("BEN", Today(f).peds[0].pedName);
+                Ui.Call(f, "bPrevDate_Click", f, EventArgs.Empty);
+                Assert.Equal("ANNA", Today(f).peds[0].pedName);
+                Assert.Equal(d3.ToLongDateString(), Ui.Get<Button>(f, "bDate").Text);
+                Ui.Call(f, "bNextDate_Click", f, EventArgs.Empty);
+                Assert.Equal(d1, Today(f).date);
+
+                Ui.Call(f, "bDate_Click", f, EventArgs.Empty);
+                Assert.True(Ui.Get<Panel>(f, "panel1").Visible);
+                mc1.SelectionStart = d3;
+                Ui.Call(f, "mc1_DateSelected", mc1, new DateRangeEventArgs(d3, d3));
+                Assert.Equal("ANNA", Today(f).peds[0].pedName);
+                Assert.False(Ui.Get<Panel>(f, "panel1").Visible);
+                // A day without a file is refused; the calendar goes back to the day shown.
+                mc1.SelectionStart = d3.AddDays(1);
+                Ui.Call(f, "mc1_DateSelected", mc1, new DateRangeEventArgs(d3.AddDays(1), d3.AddDays(1)));
+                Assert.Equal(d3, mc1.SelectionStart);
+                f.Close();
+            });
+        }
+
+        [Fact]
+        public void AnOldFormatDayFileOpensConverted()
+        {
+            Ui.Run(() =>
+            {
+                string data = Ui.TempDir();
+                DateTime day = DateTime.Today.AddDays(-2);
+                EWData old = new EWData(50);
+                old.date = day;
+                old.peds[0] = new EWStruct { pedID = 5, pedName = "OLD", pedStride = 60 };
+                old.peds[0].wStep[271] = 30000;
+                old.peds[0].pedActs[0].actName = "Run";
+                old.peds[0].pedActs[0].aStart = 271;
+                old.peds[0].pedActs[0].aEnd = 272;
+                old.peds[0].pedActs[0].steps = 30000;
+                string dir = Path.Combine(data, day.ToString("yyyy"), day.ToString("MM"));
+                Directory.CreateDirectory(dir);
+                using (FileStream fs = File.Create(Path.Combine(dir, day.ToString("yyyyMMdd") + ".ewd")))
+                    new BinaryFormatter().Serialize(fs, old);
+
+                frmMain f = App.Open(data);
+                f.getDateFiles();
+                Ui.Call(f, "selectDate", day, false);
+                EWStruct2 ped = Today(f).peds[0];
+                Assert.Equal("OLD", ped.pedName);
+                Assert.Equal(60, ped.pedStride);
+                Assert.Equal(30000, ped.wStep[271]);
+                Assert.Equal(30000, ped.pedActs[0].steps);
+                Assert.Equal("Run", ped.pedActs[0].actName);
+                Assert.Null(Today(f).peds[1]);
+                f.Close();
+            });
+        }
+
+        [Fact]
+        public void TheDayIsReloadedWhenItsFileChangesOnDisk()
+        {
+            Ui.Run(() =>
+            {
+                string data = Ui.TempDir();
+                frmMain f = App.Open(data);
+                App.TwoPeds(f);
+                EWData2 changed = App.ReadDay(data, DateTime.Today);
+                changed.peds[0].pedName = "NINA";
+                string path = Path.Combine(data, DateTime.Today.ToString("yyyy"), DateTime.Today.ToString("MM"), DateTime.Today.ToString("yyyyMMdd") + ".ewd");
+                using (FileStream fs = File.Create(path))
+                    new BinaryFormatter().Serialize(fs, changed);
+                File.SetLastWriteTime(path, DateTime.Now.AddSeconds(2));
+                Ui.Call(f, "timer5_Tick", f, EventArgs.Empty);
+                Assert.Equal("NINA", Today(f).peds[0].pedName);
+                f.Close();
+            });
+        }
+    }
+}
