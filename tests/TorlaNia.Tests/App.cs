@@ -27,30 +27,6 @@ namespace TorlaNia.Tests
             return f;
         }
 
-        /// <summary>A pedometer whose activities follow each other from slot start, one array of
-        /// two-minute counts each.</summary>
-        public static EWStruct2 Ped(int id, string name, int start, params int[][] acts)
-        {
-            EWStruct2 p = new EWStruct2();
-            p.pedID = id;
-            p.pedName = name;
-            p.pedStride = 70;
-            int slot = start;
-            for (int a = 0; a < acts.Length; a++)
-            {
-                p.pedActs[a].aStart = (short)slot;
-                p.pedActs[a].dStart = DateTime.Today.AddMinutes(slot * 2);
-                foreach (int n in acts[a])
-                {
-                    p.wStep[slot++] = (ushort)n;
-                    p.pedActs[a].steps += (ushort)n;
-                }
-                p.pedActs[a].aEnd = (short)slot;
-                p.pedActs[a].dEnd = DateTime.Today.AddMinutes(slot * 2);
-            }
-            return p;
-        }
-
         /// <summary>Saves a day of these pedometers, as the download does, and opens it.</summary>
         public static void ShowDay(frmMain f, DateTime date, params EWStruct2[] peds)
         {
@@ -66,15 +42,8 @@ namespace TorlaNia.Tests
         public static void TwoPeds(frmMain f)
         {
             ShowDay(f, DateTime.Today,
-                Ped(523413, "ANNA", 270, new[] { 57, 80 }, new[] { 120, 110, 95 }, new[] { 30 }),
-                Ped(100021, "BEN", 270, new[] { 40, 60 }, new[] { 90, 0, 10 }));
-        }
-
-        public static EWData2 ReadDay(string data, DateTime date)
-        {
-            string path = Path.Combine(data, date.ToString("yyyy"), date.ToString("MM"), date.ToString("yyyyMMdd") + ".ewd");
-            using (FileStream fs = File.OpenRead(path))
-                return (EWData2)new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter().Deserialize(fs);
+                Days.Ped(523413, "ANNA", 270, new[] { 57, 80 }, new[] { 120, 110, 95 }, new[] { 30 }),
+                Days.Ped(100021, "BEN", 270, new[] { 40, 60 }, new[] { 90, 0, 10 }));
         }
 
         public static bool HasColour(Bitmap img, Color c)

@@ -1,7 +1,6 @@
 using System;
 using System.IO;
 using System.Linq;
-using System.Runtime.Serialization.Formatters.Binary;
 using System.Windows.Forms;
 using Xunit;
 
@@ -21,8 +20,8 @@ namespace TorlaNia.Tests
             {
                 frmMain f = App.Open(Ui.TempDir());
                 DateTime d3 = DateTime.Today.AddDays(-3), d1 = DateTime.Today.AddDays(-1);
-                App.ShowDay(f, d3, App.Ped(1, "ANNA", 271, new[] { 57 }));
-                App.ShowDay(f, d1, App.Ped(2, "BEN", 271, new[] { 40 }));
+                App.ShowDay(f, d3, Days.Ped(1, "ANNA", 271, new[] { 57 }));
+                App.ShowDay(f, d1, Days.Ped(2, "BEN", 271, new[] { 40 }));
                 Ui.Call(f, "selectDate", DateTime.Today, true);
                 f.getDateFiles();
                 MonthCalendar mc1 = Ui.Get<MonthCalendar>(f, "mc1");
@@ -66,10 +65,7 @@ namespace TorlaNia.Tests
                 old.peds[0].pedActs[0].aStart = 271;
                 old.peds[0].pedActs[0].aEnd = 272;
                 old.peds[0].pedActs[0].steps = 30000;
-                string dir = Path.Combine(data, day.ToString("yyyy"), day.ToString("MM"));
-                Directory.CreateDirectory(dir);
-                using (FileStream fs = File.Create(Path.Combine(dir, day.ToString("yyyyMMdd") + ".ewd")))
-                    new BinaryFormatter().Serialize(fs, old);
+                Days.Write(data, old, day);
 
                 frmMain f = App.Open(data);
                 f.getDateFiles();
@@ -93,12 +89,10 @@ namespace TorlaNia.Tests
                 string data = Ui.TempDir();
                 frmMain f = App.Open(data);
                 App.TwoPeds(f);
-                EWData2 changed = App.ReadDay(data, DateTime.Today);
+                EWData2 changed = Days.ReadDay(data, DateTime.Today);
                 changed.peds[0].pedName = "NINA";
-                string path = Path.Combine(data, DateTime.Today.ToString("yyyy"), DateTime.Today.ToString("MM"), DateTime.Today.ToString("yyyyMMdd") + ".ewd");
-                using (FileStream fs = File.Create(path))
-                    new BinaryFormatter().Serialize(fs, changed);
-                File.SetLastWriteTime(path, DateTime.Now.AddSeconds(2));
+                Days.Write(data, changed, DateTime.Today);
+                File.SetLastWriteTime(Days.PathOf(data, DateTime.Today), DateTime.Now.AddSeconds(2));
                 Ui.Call(f, "timer5_Tick", f, EventArgs.Empty);
                 Assert.Equal("NINA", Today(f).peds[0].pedName);
                 f.Close();

@@ -44,7 +44,7 @@ namespace TorlaNia.Tests
                 frmMain f = App.Open(data, devices);
                 Assert.True(Ui.Pump(() => Downloaded(f)));
 
-                EWStruct2 saved = App.ReadDay(data, DateTime.Today).peds[0];
+                EWStruct2 saved = Days.ReadDay(data, DateTime.Today).peds[0];
                 Assert.Equal("ANNA", saved.pedName);
                 Assert.Equal(523413, saved.pedID);
                 Assert.Equal(57, saved.wStep[9 * 30 + 1]);     // yesterday's 09:02 stays out
@@ -101,7 +101,7 @@ namespace TorlaNia.Tests
                 name.Text = "ZOE";
                 Ui.Call(f, "pedName_Leave", name, EventArgs.Empty);
                 Assert.Equal("ZOE", Value(ped, "name"));
-                Assert.Equal("ZOE", App.ReadDay(data, DateTime.Today).peds[0].pedName);
+                Assert.Equal("ZOE", Days.ReadDay(data, DateTime.Today).peds[0].pedName);
 
                 // While the pedometer downloads it answers busy, and the name waits in the queue.
                 Ui.Call(f, "AddToDownloadList", Ui.Get<Array>(f, "peds").Cast<object>().Select(p => Ui.Get<int>(p, "pedHandle")).First());

@@ -57,12 +57,12 @@ namespace TorlaNia.Tests
                 TextBox b0 = Ui.Get<TextBox>(f, "b0");
                 b0.Text = "Football";
                 Ui.Call(f, "actName_Leave", b0, EventArgs.Empty);
-                Assert.Equal("Football", App.ReadDay(data, DateTime.Today).peds[0].pedActs[0].actName);
+                Assert.Equal("Football", Days.ReadDay(data, DateTime.Today).peds[0].pedActs[0].actName);
                 Assert.Contains("Football", Ui.Get<TextBox>(f, "b13").AutoCompleteCustomSource.Cast<string>());
                 Assert.True(f.cfgChanged);
 
                 Ui.Call(f, "bCopy_Click", f, EventArgs.Empty);
-                Assert.Equal("Football", App.ReadDay(data, DateTime.Today).peds[1].pedActs[0].actName);
+                Assert.Equal("Football", Days.ReadDay(data, DateTime.Today).peds[1].pedActs[0].actName);
                 f.Close();
             });
         }
@@ -74,7 +74,7 @@ namespace TorlaNia.Tests
             {
                 string data = Ui.TempDir();
                 frmMain f = App.Open(data);
-                App.ShowDay(f, DateTime.Today, Enumerable.Range(0, 8).Select(i => App.Ped(10 + i, "P" + i, 271, new[] { 10 * i + 1 })).ToArray());
+                App.ShowDay(f, DateTime.Today, Enumerable.Range(0, 8).Select(i => Days.Ped(10 + i, "P" + i, 271, new[] { 10 * i + 1 })).ToArray());
                 Ui.Call(f, "name_Click", Ui.Get<TextBox>(f, "tb2"), EventArgs.Empty);
                 Assert.Equal("Pedometer: P1", Ui.Get<Label>(f, "lPed").Text);
 
@@ -94,7 +94,7 @@ namespace TorlaNia.Tests
                 Ui.Call(f, "len_DoubleClick", len, EventArgs.Empty);
                 len.Text = "82";
                 Ui.Call(f, "len_KeyPress", len, new KeyPressEventArgs('\r'));
-                Assert.Equal(82, App.ReadDay(data, DateTime.Today).peds[2].pedStride);
+                Assert.Equal(82, Days.ReadDay(data, DateTime.Today).peds[2].pedStride);
                 f.Close();
             });
         }
@@ -124,29 +124,6 @@ namespace TorlaNia.Tests
             });
         }
 
-        /// <summary>Answers the modal dialog that open() shows, as a user would.</summary>
-        static void Answer(Action open, Action<Form> answer)
-        {
-            Timer wait = new Timer { Interval = 50 };
-            wait.Tick += (s, e) =>
-            {
-                Form dialog = Application.OpenForms.Cast<Form>().LastOrDefault(x => x.Modal && x.Visible);
-                if (dialog == null) return;
-                wait.Stop();
-                answer(dialog);
-            };
-            wait.Start();
-            open();
-            Assert.False(wait.Enabled, "no dialog opened");
-        }
-
-        /// <summary>Types the path as the file name of a file dialog and presses Save or Open.</summary>
-        static void FileName(Form dialog, string path)
-        {
-            dialog.Controls.OfType<ComboBox>().First(c => c.GetType() == typeof(ComboBox) && c.DropDownStyle == ComboBoxStyle.DropDown).Text = path;
-            ((Button)dialog.AcceptButton).PerformClick();
-        }
-
         [Fact]
         public void TheBackgroundChosenIsShownAndSavedOnClose()
         {
@@ -157,7 +134,7 @@ namespace TorlaNia.Tests
                 frmMain f = App.Open(data);
                 frmBackground b = new frmBackground(f);
                 b.Show();
-                Answer(() => Ui.Call(b, "bPlain_Click", b, EventArgs.Empty), d =>
+                Days.Answer(() => Ui.Call(b, "bPlain_Click", b, EventArgs.Empty), d =>
                 {
                     Ui.Get<ColorDialog>(b, "cd1").Color = Color.Teal;
                     d.DialogResult = DialogResult.OK;
@@ -173,7 +150,7 @@ namespace TorlaNia.Tests
 
                 b = new frmBackground(f);
                 b.Show();
-                Answer(() => Ui.Call(b, "bPicture_Click", b, EventArgs.Empty), d => FileName(d, picture));
+                Days.Answer(() => Ui.Call(b, "bPicture_Click", b, EventArgs.Empty), d => Days.FileName(d, picture));
                 Assert.Equal(8, f.BackgroundImage.Width);
                 b.Close();
                 f.Close();
@@ -192,7 +169,7 @@ namespace TorlaNia.Tests
                 string csv = Path.Combine(Ui.TempDir(), "day.csv");
                 frmMain f = App.Open(Ui.TempDir());
                 App.TwoPeds(f);
-                Answer(() => Ui.Call(f, "bExport_Click", f, EventArgs.Empty), d => FileName(d, csv));
+                Days.Answer(() => Ui.Call(f, "bExport_Click", f, EventArgs.Empty), d => Days.FileName(d, csv));
                 string[] lines = File.ReadAllLines(csv);
                 Assert.Equal("TorlaNia," + DateTime.Today.ToShortDateString(), lines[0]);
                 Assert.Equal("Ped0,ID=523413,Name=ANNA", lines[1]);
