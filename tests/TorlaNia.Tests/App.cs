@@ -27,6 +27,12 @@ namespace TorlaNia.Tests
             return f;
         }
 
+        /// <summary>The day shown.</summary>
+        public static EWData2 Day(frmMain f)
+        {
+            return Ui.Get<EWData2>(f, "today");
+        }
+
         /// <summary>Saves a day of these pedometers, as the download does, and opens it.</summary>
         public static void ShowDay(frmMain f, DateTime date, params EWStruct2[] peds)
         {

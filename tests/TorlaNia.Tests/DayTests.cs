@@ -8,11 +8,6 @@ namespace TorlaNia.Tests
 {
     public class DayTests
     {
-        static EWData2 Today(frmMain f)
-        {
-            return Ui.Get<EWData2>(f, "today");
-        }
-
         [Fact]
         public void SavedDaysAreBoldedAndReachedByCalendarPreviousAndNext()
         {
@@ -29,18 +24,18 @@ namespace TorlaNia.Tests
                 Assert.Contains(d1, mc1.BoldedDates);
 
                 Ui.Call(f, "bPrevDate_Click", f, EventArgs.Empty);
-                Assert.Equal("BEN", Today(f).peds[0].pedName);
+                Assert.Equal("BEN", App.Day(f).peds[0].pedName);
                 Ui.Call(f, "bPrevDate_Click", f, EventArgs.Empty);
-                Assert.Equal("ANNA", Today(f).peds[0].pedName);
+                Assert.Equal("ANNA", App.Day(f).peds[0].pedName);
                 Assert.Equal(d3.ToLongDateString(), Ui.Get<Button>(f, "bDate").Text);
                 Ui.Call(f, "bNextDate_Click", f, EventArgs.Empty);
-                Assert.Equal(d1, Today(f).date);
+                Assert.Equal(d1, App.Day(f).date);
 
                 Ui.Call(f, "bDate_Click", f, EventArgs.Empty);
                 Assert.True(Ui.Get<Panel>(f, "panel1").Visible);
                 mc1.SelectionStart = d3;
                 Ui.Call(f, "mc1_DateSelected", mc1, new DateRangeEventArgs(d3, d3));
-                Assert.Equal("ANNA", Today(f).peds[0].pedName);
+                Assert.Equal("ANNA", App.Day(f).peds[0].pedName);
                 Assert.False(Ui.Get<Panel>(f, "panel1").Visible);
                 // A day without a file is refused; the calendar goes back to the day shown.
                 mc1.SelectionStart = d3.AddDays(1);
@@ -70,13 +65,13 @@ namespace TorlaNia.Tests
                 frmMain f = App.Open(data);
                 f.getDateFiles();
                 Ui.Call(f, "selectDate", day, false);
-                EWStruct2 ped = Today(f).peds[0];
+                EWStruct2 ped = App.Day(f).peds[0];
                 Assert.Equal("OLD", ped.pedName);
                 Assert.Equal(60, ped.pedStride);
                 Assert.Equal(30000, ped.wStep[271]);
                 Assert.Equal(30000, ped.pedActs[0].steps);
                 Assert.Equal("Run", ped.pedActs[0].actName);
-                Assert.Null(Today(f).peds[1]);
+                Assert.Null(App.Day(f).peds[1]);
                 f.Close();
             });
         }
@@ -94,7 +89,7 @@ namespace TorlaNia.Tests
                 Days.Write(data, changed, DateTime.Today);
                 File.SetLastWriteTime(Days.PathOf(data, DateTime.Today), DateTime.Now.AddSeconds(2));
                 Ui.Call(f, "timer5_Tick", f, EventArgs.Empty);
-                Assert.Equal("NINA", Today(f).peds[0].pedName);
+                Assert.Equal("NINA", App.Day(f).peds[0].pedName);
                 f.Close();
             });
         }

@@ -28,8 +28,7 @@ namespace TorlaNia.Tests
 
         static bool Downloaded(frmMain f)
         {
-            EWData2 today = Ui.Get<EWData2>(f, "today");
-            return today.peds[0] != null && !Ui.Get<bool>(f, "exporting") && !Ui.Get<ProgressBar>(f, "pg1").Visible;
+            return App.Day(f).peds[0] != null && !Ui.Get<bool>(f, "exporting") && !Ui.Get<ProgressBar>(f, "pg1").Visible;
         }
 
         [Fact]

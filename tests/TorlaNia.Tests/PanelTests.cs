@@ -9,11 +9,6 @@ namespace TorlaNia.Tests
 {
     public class PanelTests
     {
-        static EWData2 Today(frmMain f)
-        {
-            return Ui.Get<EWData2>(f, "today");
-        }
-
         [Fact]
         public void RowsShowActivitiesOrPedometersAndTickForTheChart()
         {
