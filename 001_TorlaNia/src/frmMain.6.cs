@@ -181,8 +181,7 @@ namespace TorlaNia
 			for (j = 0; j <= nextPed; j++)
 				if (today.peds[j].pedID == ID)
 					break;
-			// Records from a device whose clock was never set carry no real date.
-			if (j <= nextPed && validDate(currHandle) && USB_GetDataCount(currHandle, &count) == 0)
+			if (j <= nextPed && USB_GetDataCount(currHandle, &count) == 0)
 			{
 				EWStruct2 ped = today.peds[j];
 				for (a = 0; a < MaxActivities; a++)
@@ -194,7 +193,7 @@ namespace TorlaNia
 						if (USB_GetData(currHandle, i, r) != 0)
 							continue;
 					}
-					if (rec[0] + 2000 != today.date.Year || rec[1] != today.date.Month || rec[2] != today.date.Day || rec[5] < 0 || rec[5] >= MaxActivities)
+					if (rec[0] + 2000 != today.date.Year || rec[1] != today.date.Month || rec[2] != today.date.Day)
 						continue;
 					// A record is the two minutes starting at hour:minute, slot hour*30 + minute/2.
 					int idx = rec[3] * 30 + rec[4] / 2;

@@ -37,7 +37,7 @@ namespace TorlaNia.Tests
             Ui.Run(() =>
             {
                 string data = Ui.TempDir(), devices = Ui.TempDir();
-                string ped = Plug(devices, "anna.ped", 6000, 523413, "ANNA", "2020-01-01 00:00:00",
+                string ped = Plug(devices, "anna.ped", 6000, 523413, "ANNA", "",
                     Today + " 09:02 0 57", Today + " 09:04 0 80", Today + " 09:06 1 120",
                     DateTime.Today.AddDays(-1).ToString("yyyy-MM-dd") + " 09:02 0 99");
                 frmMain f = App.Open(data, devices);
