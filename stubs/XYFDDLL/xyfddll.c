@@ -4,7 +4,7 @@
  * version=, id=, name=, clock= (YYYY-MM-DD HH:MM:SS, empty when unset), text= and one
  * "data=YYYY-MM-DD HH:MM activity steps" line per two-minute sample. Getters read the file,
  * setters rewrite it. Device messages are posted to the window given to USB_Init through
- * Mono's System.Windows.Forms.XplatUI.PostMessage.
+ * Mono's System.Windows.Forms.XplatUI.PostMessage, in the application domain that called it.
  */
 #include <dirent.h>
 #include <pthread.h>
