@@ -1666,12 +1666,12 @@ namespace TorlaNia
 			this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
 			this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
 			this.ClientSize = new System.Drawing.Size(1024, 720);
+			this.Controls.Add(this.panel1);
 			this.Controls.Add(this.pan4);
 			this.Controls.Add(this.pan1);
 			this.Controls.Add(this.pan3);
 			this.Controls.Add(this.pb2);
 			this.Controls.Add(this.tbTitle);
-			this.Controls.Add(this.panel1);
 			this.Controls.Add(this.i0);
 			this.Controls.Add(this.i1);
 			this.Controls.Add(this.i2);

@@ -32,11 +32,14 @@ namespace TorlaNia.Tests
                 Assert.Equal(d1, App.Day(f).date);
 
                 Ui.Call(f, "bDate_Click", f, EventArgs.Empty);
-                Assert.True(Ui.Get<Panel>(f, "panel1").Visible);
+                Panel panel1 = Ui.Get<Panel>(f, "panel1");
+                Assert.True(panel1.Visible);
+                // It opens over the date buttons and the chart, so it must lie above them.
+                Assert.All(new[] { "pan4", "pb2" }, c => Assert.True(f.Controls.GetChildIndex(panel1) < f.Controls.GetChildIndex(Ui.Get<Control>(f, c))));
                 mc1.SelectionStart = d3;
                 Ui.Call(f, "mc1_DateSelected", mc1, new DateRangeEventArgs(d3, d3));
                 Assert.Equal("ANNA", App.Day(f).peds[0].pedName);
-                Assert.False(Ui.Get<Panel>(f, "panel1").Visible);
+                Assert.False(panel1.Visible);
                 // A day without a file is refused; the calendar goes back to the day shown.
                 mc1.SelectionStart = d3.AddDays(1);
                 Ui.Call(f, "mc1_DateSelected", mc1, new DateRangeEventArgs(d3.AddDays(1), d3.AddDays(1)));
