@@ -361,7 +361,7 @@ namespace TorlaNia
 			if (loaded)
 			{
 				setupPeds();
-				cbPed.SelectedIndex = 0;
+				if (cbPed.Items.Count > 0) cbPed.SelectedIndex = 0;
 				setActivity(0);
 				setTime(0);
 			}
@@ -984,7 +984,7 @@ namespace TorlaNia
 						today.peds[j] = (j + 1 < MaxPeds) ? today.peds[j + 1] : null;
 					}
 					setupPeds();
-					cbPed.SelectedIndex = 0;
+					if (cbPed.Items.Count > 0) cbPed.SelectedIndex = 0;
 					setActivity(0);
 					setTime(0);
 					requireSave(true);
@@ -1111,8 +1111,11 @@ namespace TorlaNia
 				tScroll.Value = e.NewValue;
 				if (selectedTime == 0 || (selectedTime > 0 && t.pedActs[selectedTime - 1].aStart != MaxSteps)) 
 				{
-					t.pedActs[selectedTime].aStart = (short)tScroll.Value;
-					t.pedActs[selectedTime].dStart = StepToTime(t.pedActs[selectedTime].aStart);
+					if (selectedTime < MaxActivities)
+					{
+						t.pedActs[selectedTime].aStart = (short)tScroll.Value;
+						t.pedActs[selectedTime].dStart = StepToTime(t.pedActs[selectedTime].aStart);
+					}
 					if (selectedTime > 0) 
 					{
 						t.pedActs[selectedTime - 1].aEnd = (short)tScroll.Value; 
@@ -1142,9 +1145,9 @@ namespace TorlaNia
             if (cbPed.SelectedIndex >= 0)
             {
 				EWStruct2 p = today.peds[cbPed.SelectedIndex];
-				int st = p.pedActs[idx].aStart;
+				int st = (idx == MaxActivities) ? p.pedActs[idx - 1].aEnd : p.pedActs[idx].aStart;
 				tScroll.Value = st;
-				if (idx > 0 && p.pedActs[idx - 1].aEnd == 0 && p.pedActs[idx].aStart == 0 && p.pedActs[idx].aEnd == 0) 
+				if (idx > 0 && idx < MaxActivities && p.pedActs[idx - 1].aEnd == 0 && p.pedActs[idx].aStart == 0 && p.pedActs[idx].aEnd == 0) 
 				{
 					tScroll.Value = scrMin = p.pedActs[idx - 1].aStart;
 					scrMax = MaxSteps;
@@ -1155,7 +1158,7 @@ namespace TorlaNia
 					else if (idx > 0) scrMin = p.pedActs[idx - 1].aStart;
 					if (st == MaxSteps || idx == MaxActivities) scrMax = MaxSteps;
 					else if (p.pedActs[idx].aEnd == 0) scrMax = MaxSteps;
-					else if (idx < MaxActivities) scrMax = p.pedActs[idx + 1].aStart;
+					else if (idx < MaxActivities) scrMax = p.pedActs[idx].aEnd;
 				}
 				lMid1.Text = idx.ToString();
 				lMid2.Text = (idx + 1).ToString();
@@ -1182,7 +1185,7 @@ namespace TorlaNia
             if (cbPed.SelectedIndex >= 0)
             {
                 EWStruct2 p = today.peds[cbPed.SelectedIndex];
-				int st = p.pedActs[idx].aStart;
+				int st = (idx == MaxActivities) ? p.pedActs[idx - 1].aEnd : p.pedActs[idx].aStart;
 				if (st < MaxSteps - 25)
 				{
 					lb1.SelectedIndex = st + 25;

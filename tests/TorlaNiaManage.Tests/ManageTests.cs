@@ -141,6 +141,37 @@ namespace TorlaNia.Tests
         }
 
         [Fact]
+        public void TheLastActivityAndTheLastPedometerStayInRange()
+        {
+            Ui.Run(() =>
+            {
+                string data = TwoDays();
+                frmManage m = Open(data);
+                // Activity 9's end is the end of the last activity, not a tenth one.
+                Ui.Call(m, "end_Click", Ui.Get<Label>(m, "end8"), EventArgs.Empty);
+                Assert.Equal("Max: 719", Text(m, "lMax"));
+                Ui.Call(m, "tScroll_Scroll", m, new ScrollEventArgs(ScrollEventType.ThumbPosition, 0));
+                // The last activity in use starts at most at its own end, not at the unused next start.
+                Ui.Call(m, "st_Click", Ui.Get<Label>(m, "st2"), EventArgs.Empty);
+                Assert.Equal("Max: 276", Text(m, "lMax"));
+                Ui.Call(m, "tScroll_Scroll", m, new ScrollEventArgs(ScrollEventType.ThumbPosition, 300));
+                Assert.Equal(new[] { "355", "0" }, new[] { Text(m, "lnAct1"), Text(m, "lnAct2") });
+                // Deleting the last pedometer left is saved as a day without pedometers.
+                for (int i = 0; i < 2; i++)
+                    Days.Answer(() => Ui.Call(m, "bDelete_Click", m, EventArgs.Empty), d => Days.Press(d, "OK"));
+                Assert.Empty(Ui.Get<ComboBox>(m, "cbPed").Items);
+                Ui.Call(m, "bSave_Click", m, EventArgs.Empty);
+                Assert.Null(Days.ReadDay(data, Day).peds[0]);
+                m.Close();
+                // ... and that day opens again, with no pedometer to pick.
+                m = new frmManage();
+                m.Show();
+                Assert.Equal("0", Text(m, "lnPeds"));
+                m.Close();
+            });
+        }
+
+        [Fact]
         public void AnOldFormatDayOpensConverted()
         {
             Ui.Run(() =>
