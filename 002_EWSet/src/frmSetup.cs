@@ -131,11 +131,12 @@ namespace EWSet
         private void bSetID_Click(object sender, EventArgs e)
         {
             int selectedIndex = this.cbPed.SelectedIndex;
-            if ((selectedIndex >= 0) && (this.tbID.Text != ""))
+            int id;
+            // The key filter allows only digits and MaxLength 8 caps the text at 99999999, which
+            // fits an int; pasted text that is not a number sets no ID.
+            if ((selectedIndex >= 0) && int.TryParse(this.tbID.Text, out id))
             {
-                // The key filter allows only digits, and MaxLength 8 caps typed input at 99999999,
-                // which fits an int.
-                this.setID(this.pHands[selectedIndex], Convert.ToInt32(this.tbID.Text));
+                this.setID(this.pHands[selectedIndex], id);
             }
             // The list is refreshed even when no ID was set. Restoring -1 leaves nothing selected.
             this.updateList();

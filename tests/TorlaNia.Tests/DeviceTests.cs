@@ -143,6 +143,10 @@ namespace TorlaNia.Tests
                 Assert.Equal("777", Value(ped, "id"));
                 Assert.Equal("ZOE", Value(ped, "name"));
                 Assert.Contains("000777:  ZOE", list.Items.Cast<string>());
+                // Pasted text that is no number sets no ID.
+                Ui.Get<TextBox>(s, "tbID").Text = "77x";
+                Ui.Call(s, "bSetID_Click", s, EventArgs.Empty);
+                Assert.Equal("777", Value(ped, "id"));
 
                 // A colour is the last digit of the ID.
                 Ui.Call(s, "c_Click", Ui.Get<Label>(s, "c4"), EventArgs.Empty);
