@@ -189,7 +189,7 @@ namespace TorlaNia
 
         private void delList(int pHandle)
         {
-            for (int k = 0; k < 49; k++)
+            for (int k = 0; k <= 49; k++)
             {
                 if (peds[k].pedHandle == pHandle)
                 {
@@ -414,7 +414,11 @@ namespace TorlaNia
 
         private void saveLen(int id)
         {
-            today.peds[id + lOffset].pedStride = System.Convert.ToInt16(pedLengths[id].Text);
+            short stride;
+            if (short.TryParse(pedLengths[id].Text, out stride))
+                today.peds[id + lOffset].pedStride = stride;
+            else
+                pedLengths[id].Text = oldLen;
             SerializeDate(today);
             doDraw();
         }
@@ -710,7 +714,7 @@ namespace TorlaNia
         private void bDown_Click(object sender, EventArgs e)
         {
             if (showPeds)
-                if (pOffset < (nextPed - 9 + 1))
+                if ((pOffset + (int)mmin(AllowedPeds, (nextPed + 1))) <= nextPed)
                 {
                     pOffset++;
                     listPeds(selectedActivity, false, false);
@@ -762,7 +766,7 @@ namespace TorlaNia
 
         private void setAuto(AutoCompleteMode mode)
         {
-            for (int i = 0; i < b.GetUpperBound(0); i++)
+            for (int i = 0; i <= b.GetUpperBound(0); i++)
             {
                 b[i].AutoCompleteMode = mode;
             }
@@ -985,6 +989,7 @@ namespace TorlaNia
 
                 settings.valHThin = loaded.valHThin;
                 settings.valVThin = loaded.valVThin;
+                settings.valLThin = loaded.valLThin;
 
                 settings.enableTips = loaded.enableTips;
                 settings.allowColours = loaded.allowColours;

@@ -91,6 +91,7 @@ namespace TorlaNia
 			{
 				bDate.Text		= mc1.SelectionStart.ToLongDateString ();
 				startTime		= endTime = 0;
+				nextPed			= -1;
 
 				for (int i=0; i<MaxPeds; i++)
 				{
@@ -371,8 +372,7 @@ namespace TorlaNia
 			try
 			{
 				DateTime time	=  File.GetLastWriteTime (s);
-				// Only the time-of-day parts of the two stamps are compared.
-				if (time.TimeOfDay > lastFile.TimeOfDay)
+				if (time > lastFile)
 				{
 					getDateFiles ();
 					loadDateFile (today.date);

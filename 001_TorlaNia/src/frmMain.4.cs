@@ -63,7 +63,13 @@ namespace TorlaNia
 			else
 			{
 				for (int x=0;x<9;++x)
-					if (d[x].Checked) sd += sData[x];
+					if (d[x].Checked)
+					{
+						if (idxUnits==1)
+							sd += (sData[x]*today.peds[selectedPed].pedStride + 50)/100;
+						else
+							sd += sData[x];
+					}
 			}
 			return sd;
 		}
@@ -446,6 +452,8 @@ namespace TorlaNia
 						b2.Color = cols[pn];
 						if (idxUnits==1&&showPeds)
 							angle2 = s*((sData[ix]*today.peds[ix].pedStride + 50)/100);
+						else if (idxUnits==1)
+							angle2 = s*((sData[ix]*today.peds[selectedPed].pedStride + 50)/100);
 						else
 							angle2 = s*sData[ix];
 						pc = (int)(0.5F+(float)(sData[ix]*100)/(float)n);

@@ -32,9 +32,9 @@ namespace TorlaNia
 			}
 			catch(Exception e)
 			{
-				fs = new System.IO.FileStream(id, System.IO.FileMode.Open);
 				if(e is InvalidCastException)
 				{
+					fs = new System.IO.FileStream(id, System.IO.FileMode.Open);
 					// try as EWData
 					try
 					{
@@ -51,6 +51,11 @@ namespace TorlaNia
 						fs.Close();
 						lastFile = System.IO.File.GetLastWriteTime(id);
 					}
+				}
+				else
+				{
+					lastFile = System.IO.File.GetLastWriteTime(id);
+					MessageBox.Show("Failed to load. Reason: " + e.Message);
 				}
 			}
 		}
@@ -101,7 +106,7 @@ namespace TorlaNia
 			{
 				fileList = System.IO.Directory.GetFiles(settings.dataPath, "*.ewd", System.IO.SearchOption.AllDirectories);
 			}
-			catch {}
+			catch { fileList = null; }
 			fileCount = 0;
 			if(fileList != null) { fileCount = fileList.GetUpperBound(0) + 1; }
 
@@ -238,7 +243,7 @@ namespace TorlaNia
 					if(mx2 < zoomStart) { mx2 = zoomStart; }
 
 					r = new Rectangle(mx2, chart.Y, mx-mx2, chart.Height);
-					Rectangle r2 = new Rectangle(zoomLast, chart.Y, mx-zoomLast, chart.Height);
+					Rectangle r2 = new Rectangle((int)mmin(mx,zoomLast), chart.Y, System.Math.Abs(mx-zoomLast), chart.Height);
 					gg.FillRectangle(b,r);
 					pb2.Invalidate(r2);
 					zoomLast = mx;
@@ -256,7 +261,7 @@ namespace TorlaNia
 					if(mx2 > zoomStart) { mx2 = zoomStart; }
 
 					r = new Rectangle(mx, chart.Y, mx2-mx, chart.Height);
-					Rectangle r2 = new Rectangle(mx, chart.Y, zoomLast-mx, chart.Height);
+					Rectangle r2 = new Rectangle((int)mmin(mx,zoomLast), chart.Y, System.Math.Abs(zoomLast-mx), chart.Height);
 					gg.FillRectangle(b,r);
 					pb2.Invalidate(r2);
 					zoomLast = mx;
@@ -313,7 +318,6 @@ namespace TorlaNia
 		{
 			startTime = zoomToTime(start);
 			endTime = zoomToTime(end);
-			doDraw();
 			if(startTime == endTime)
 			{
 				if(startTime > 0)
@@ -321,6 +325,7 @@ namespace TorlaNia
 					endTime+=2;
 				}
 			}
+			doDraw();
 		}
 
 		private int zoomToTime(int x)

@@ -500,7 +500,7 @@ namespace TorlaNia
 
             selectDate(DateTime.Today, true);
 
-            bColours.Left = this.Left + 10;
+            bColours.Left = 10;
 
 
 			AllowedPeds = getAllowedPeds();

@@ -350,9 +350,9 @@ namespace TorlaNia
 					LocRM.GetString("Changed"), 
 					MessageBoxButtons.YesNoCancel);
 
-				// v1.1.0.1 added Cancel
-				if (dlg == DialogResult.Cancel) return;
-				if (dlg == DialogResult.Yes) SerializeDate(today); 
+				// v1.1.0.1 added Cancel; a save that fails cancels too, and the calendar goes back
+				if (dlg == DialogResult.Yes && !SerializeDate(today)) dlg = DialogResult.Cancel;
+				if (dlg == DialogResult.Cancel) { mc1.SelectionStart = DateTime.Parse(bDate.Text); return; }
 				requireSave(false);
 			}
 
@@ -401,7 +401,7 @@ namespace TorlaNia
 				{
 					mc1.SelectionStart = d;
 					selectDate(d);
-					bDate.Text = d.ToLongDateString();
+					bDate.Text = mc1.SelectionStart.ToLongDateString();
 					break;
 				} 
 				d = d.AddDays(1);
@@ -439,7 +439,7 @@ namespace TorlaNia
 				{
 					mc1.SelectionStart = d;
 					selectDate(d);
-					bDate.Text = d.ToLongDateString();
+					bDate.Text = mc1.SelectionStart.ToLongDateString();
 					break;
 				} 
 				d = d.AddDays(-1);
@@ -468,7 +468,7 @@ namespace TorlaNia
 			{
 				fileList = Directory.GetFiles(dataPath, "*.ewd", SearchOption.AllDirectories);
 			} 
-			catch { } // v1.1.0.1 ignore bad path
+			catch { fileList = null; } // v1.1.0.1 ignore bad path: no dates
 
 			fileCount = 0;
 			if (fileList != null) fileCount = fileList.GetUpperBound(0) + 1;
@@ -546,9 +546,9 @@ namespace TorlaNia
 			} 
 			catch(Exception ValExc)
 			{
-				fsIn = new FileStream(id, FileMode.Open);
 				if (ValExc is InvalidCastException) 
 				{
+					fsIn = new FileStream(id, FileMode.Open);
 					try 
 					{ 
 						BinaryFormatter binFm= new BinaryFormatter(); 
@@ -565,6 +565,7 @@ namespace TorlaNia
 					} 
 
 				}
+				else MessageBox.Show("Failed to deserialize. Reason: " + ValExc.Message);
 			}
 		}
 
@@ -603,7 +604,7 @@ namespace TorlaNia
 			}
 		}
 
-		private void SerializeDate(EWData2 d)
+		private bool SerializeDate(EWData2 d)
 		{
 			if (d.date.Year > 1999)
 			{
@@ -628,6 +629,7 @@ namespace TorlaNia
 					catch(SerializationException SerExc) 
 					{ 
 						MessageBox.Show("Failed to serialize. Reason: " + SerExc.Message); 
+						return false;
 					} 
 					finally 
 					{ 
@@ -637,8 +639,10 @@ namespace TorlaNia
 				catch(Exception ex) 
 				{ 
 					MessageBox.Show("Could not save Date file:  " + ex.Message , fStr); 
+					return false;
 				} 
 			}
+			return true;
 		}
 
 		private void frmManage_FormClosing(object sender, System.Windows.Forms.FormClosingEventArgs e)
@@ -656,8 +660,8 @@ namespace TorlaNia
 				if (dlg == DialogResult.Cancel) e.Cancel = true;
 				else if (dlg == DialogResult.Yes) 
 				{
-					SerializeDate(today); 
-					requireSave(false);
+					if (SerializeDate(today)) requireSave(false);
+					else e.Cancel = true;
 				}
 			}
 		}	
@@ -786,7 +790,7 @@ namespace TorlaNia
 		{
 			canSelect = false;
 			int listPos = lb1.SelectedIndex;
-			short steps = Convert.ToInt16(nSteps.Text);
+			ushort steps = Convert.ToUInt16(nSteps.Text);
 			string selStr = lb1.SelectedItem as string;
 			if (selStr != null)
 			{
@@ -922,9 +926,8 @@ namespace TorlaNia
 
 		private void bSave_Click(object sender, System.EventArgs e)
 		{
-			if (needSave) 
+			if (needSave && SerializeDate(today)) 
 			{
-				SerializeDate(today); 
 				bSave.BackColor = System.Drawing.Color.Transparent; 
 				needSave = false;
            }

@@ -27,7 +27,7 @@ namespace TorlaNia
 			pb1.BackColor = frm1.BackColor;
 			pb1.BackgroundImage = frm1.BackgroundImage;
 			// Each assignment that differs from the designer default fires its CheckedChanged
-			// handler, which sets changed before the user touches anything.
+			// handler, which sets changed; it is cleared at the end, before the user touches anything.
 			cbAverage.Checked = frm1.settings.allowAverage;
 			cbAxes.Checked = frm1.settings.allowAxes;
 			cbHoriz.Checked = frm1.settings.allowHBar;
@@ -68,6 +68,7 @@ namespace TorlaNia
 				lbActs.Items.Add(frm1.actlist[i]);
 			}
 			initResources();	// needs to be done after we instantiate the embedded resources
+			changed = false;
 		}
 
 		private void bOK_Click(object sender, System.EventArgs e)
@@ -98,10 +99,10 @@ namespace TorlaNia
 			// cbDeleteOld is hidden in the designer, so this saves true unless the box is made
 			// visible.
 			frm1.settings.deleteOldData = (cbDeleteOld.Checked || !cbDeleteOld.Visible);	// default always there
-			// Convert.ToInt16 throws on empty text, on text that is not a whole number, or on
-			// numbers outside -32768..32767. The settings above are already written by then, and
-			// those below are not.
-			frm1.settings.defaultStride = Convert.ToInt16(tbStride.Text);
+			// Text that is not a whole number in -32768..32767 (an empty box too) keeps the stride
+			// saved before.
+			short stride;
+			if (short.TryParse(tbStride.Text, out stride)) frm1.settings.defaultStride = stride;
 		
 			if (frm1.settings.dataPath != datapath.Text)
 			{
@@ -214,11 +215,12 @@ namespace TorlaNia
 					pb2.ImageLocation = ofd1.FileName;
 					pb2.Load();
 					pb1.BackgroundImage = bb4.BackgroundImage =  CopyImage(pb2.Image);
+					frm1.cfgChanged = true;
 				}
-				catch
+				catch (Exception ex)
 				{
+					MessageBox.Show(ex.Message, ofd1.FileName);
 				}
-				frm1.cfgChanged = true;
 			}
 		}
 
@@ -1010,6 +1012,7 @@ namespace TorlaNia
 			this.tbStride.Name = "tbStride";
 			this.tbStride.Size = new System.Drawing.Size(43, 20);
 			this.tbStride.TabIndex = 27;
+			this.tbStride.TextChanged += new System.EventHandler(this.cbChanged);
 			// 
 			// cbDeleteOld
 			// 

@@ -39,6 +39,10 @@ namespace TorlaNia.Tests
             {
                 frmMain f = App.Open(Ui.TempDir());
                 App.TwoPeds(f);
+                // ANNA's activities in metres at a 70 cm stride, the total that the average and
+                // the pie share out, as for the pedometers.
+                f.idxUnits = 1;
+                Assert.Equal(96 + 228 + 21, Ui.Call(f, "sumChecked"));
                 string[] options = { "cbAvg", "cbAxes", "cbLab", "cbTitle" };
                 foreach (bool byActivity in new[] { false, true })
                 {

@@ -18,6 +18,8 @@ namespace TorlaNia.Tests
                 Assert.Equal(DateTime.Today.ToLongDateString(), Ui.Get<Button>(f, "bDate").Text);
                 Assert.Equal("Pedometer: None", Ui.Get<Label>(f, "lPed").Text);
                 Assert.Equal(-1, Ui.Get<int>(f, "nextPed"));
+                // Colours keeps its place at the left of the bottom bar wherever the window opens.
+                Assert.Equal(10, Ui.Get<Button>(f, "bColours").Left);
                 f.Close();
             });
         }
@@ -56,6 +58,7 @@ namespace TorlaNia.Tests
             Ui.Run(() =>
             {
                 frmMain f = App.Open(Ui.TempDir());
+                string stride = "80", folder = f.settings.dataPath;
                 Timer answer = new Timer { Interval = 50 };
                 answer.Tick += (s, e) =>
                 {
@@ -63,7 +66,8 @@ namespace TorlaNia.Tests
                     if (t == null) return;
                     answer.Stop();
                     Ui.Get<CheckBox>(t, "cbPie").Checked = false;
-                    Ui.Get<TextBox>(t, "tbStride").Text = "80";
+                    Ui.Get<TextBox>(t, "tbStride").Text = stride;
+                    Ui.Get<TextBox>(t, "datapath").Text = folder;
                     Ui.Call(t, "bOK_Click", t, EventArgs.Empty);
                 };
                 answer.Start();
@@ -72,6 +76,14 @@ namespace TorlaNia.Tests
                 Assert.False(Ui.Get<RadioButton>(f, "bPie").Visible);
                 Assert.Equal(80, f.settings.defaultStride);
                 Assert.True(f.cfgChanged);
+
+                // An emptied stride keeps the one before; what follows it on the dialog is kept.
+                stride = "";
+                folder = Ui.TempDir();
+                answer.Start();
+                Ui.Call(f, "frmMain_KeyPress", f, new KeyPressEventArgs((char)20));
+                Assert.Equal(80, f.settings.defaultStride);
+                Assert.Equal(folder, f.settings.dataPath);
                 f.Close();
             });
         }

@@ -58,6 +58,10 @@ namespace TorlaNia.Tests
 
                 Ui.Call(f, "bCopy_Click", f, EventArgs.Empty);
                 Assert.Equal("Football", Days.ReadDay(data, DateTime.Today).peds[1].pedActs[0].actName);
+                // A day without pedometers, opened after one with two, has none to copy to.
+                App.ShowDay(f, DateTime.Today.AddDays(-1));
+                Ui.Call(f, "bCopy_Click", f, EventArgs.Empty);
+                Assert.Null(Days.ReadDay(data, DateTime.Today.AddDays(-1)).peds[1]);
                 f.Close();
             });
         }
@@ -89,6 +93,12 @@ namespace TorlaNia.Tests
                 Ui.Call(f, "len_DoubleClick", len, EventArgs.Empty);
                 len.Text = "82";
                 Ui.Call(f, "len_KeyPress", len, new KeyPressEventArgs('\r'));
+                Assert.Equal(82, Days.ReadDay(data, DateTime.Today).peds[2].pedStride);
+                // An emptied box keeps the stride it had.
+                Ui.Call(f, "len_DoubleClick", len, EventArgs.Empty);
+                len.Text = "";
+                Ui.Call(f, "len_KeyPress", len, new KeyPressEventArgs('\r'));
+                Assert.Equal("82", len.Text);
                 Assert.Equal(82, Days.ReadDay(data, DateTime.Today).peds[2].pedStride);
                 f.Close();
             });

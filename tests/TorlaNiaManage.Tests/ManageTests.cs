@@ -94,7 +94,17 @@ namespace TorlaNia.Tests
                 Assert.Equal(1, Days.ReadDay(data, Day).peds[0].wStep[270]);
                 Assert.Equal(Day.AddDays(-1).ToLongDateString(), Text(m, "bDate"));
 
+                // A count above 32767 is kept, as two-minute counts are unsigned.
+                EditSteps(m, 272, "40000");
+                Assert.Equal("40205", Text(m, "lnAct1"));
                 EditSteps(m, 272, "7");
+                // A save that fails leaves the change unsaved, to be asked about on close.
+                TextBox folder = Ui.Get<TextBox>(m, "tbDatapath");
+                File.WriteAllText(Path.Combine(data, "blocked"), "");
+                folder.Text = Path.Combine(data, "blocked");
+                Days.Answer(() => Ui.Call(m, "bSave_Click", m, EventArgs.Empty), d => Days.Press(d, "OK"));
+                Assert.True(Ui.Get<bool>(m, "needSave"));
+                folder.Text = data;
                 Days.Answer(() => m.Close(), d => Days.Press(d, "Yes"));
                 Assert.Equal(7, Days.ReadDay(data, Day.AddDays(-1)).peds[0].wStep[272]);
             });
