@@ -290,23 +290,23 @@ namespace EWSet
             // same time.
             lock (this)
             {
-                int i;
-                int j;
-                int k;
-                int h;
-                int m;
-                int s;
-                int rc = USB_GetDayTime(pHand, &i, &j, &k, &h, &m, &s);
+                int year;
+                int month;
+                int day;
+                int hour;
+                int minute;
+                int second;
+                int rc = USB_GetDayTime(pHand, &year, &month, &day, &hour, &minute, &second);
                 if (rc != 0)
                 {
                     MessageBox.Show("USB_GetDayTime error: " + rc.ToString());
                 }
                 // Shown as day/month/year; for example day 7, month 3, offset 15 gives
                 // "07/03/2015".
-                this.tbDate.Text = k.ToString("d2") + "/" + j.ToString("d2") + "/" + (2000 + i).ToString("d2");
+                this.tbDate.Text = day.ToString("d2") + "/" + month.ToString("d2") + "/" + (2000 + year).ToString("d2");
                 // A date that is all zero counts as unset, and selectPed then colours the date box
                 // salmon.
-                ret = ((i > 0) || (j > 0)) || (k > 0);
+                ret = ((year > 0) || (month > 0)) || (day > 0);
             }
             return ret;
         }
@@ -337,7 +337,7 @@ namespace EWSet
         private unsafe int getID(int pHand)
         {
             int ret;
-            int id = 9;
+            int colour = 9;
             lock (this)
             {
                 int n;
@@ -351,15 +351,15 @@ namespace EWSet
                 {
                     // This is n mod 10, the colour digit written by bSetColour_Click. A negative
                     // ID keeps 9, so it falls to the grey "no colour" branch.
-                    id = n - ((n / 10) * 10);
+                    colour = n - ((n / 10) * 10);
                 }
                 // Only digits 0 to 5 map to the six colour labels. Digits 6 to 9 leave no colour
                 // selected and disable Set Colour.
-                if (id < 6)
+                if (colour < 6)
                 {
-                    this.l1.BackColor = this.defcols[id];
-                    this.idxColour = id;
-                    this.highlight(id);
+                    this.l1.BackColor = this.defcols[colour];
+                    this.idxColour = colour;
+                    this.highlight(colour);
                     this.bSetColour.Enabled = true;
                 }
                 else

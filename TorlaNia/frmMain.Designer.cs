@@ -155,7 +155,7 @@ namespace TorlaNia
 			this.u2 = new System.Windows.Forms.PictureBox();
 			this.tt1 = new System.Windows.Forms.ToolTip(this.components);
 			this.cd1 = new System.Windows.Forms.ColorDialog();
-			this.fbd1 = new System.Windows.Forms.SaveFileDialog();
+			this.sfd1 = new System.Windows.Forms.SaveFileDialog();
 			this.timer1 = new System.Windows.Forms.Timer(this.components);
 			this.timer2 = new System.Windows.Forms.Timer(this.components);
 			this.timer3 = new System.Windows.Forms.Timer(this.components);
@@ -1655,11 +1655,11 @@ namespace TorlaNia
 			this.timer5.Interval = 2000;
 			this.timer5.Tick += new System.EventHandler(this.timer5_Tick);
 			// 
-			// fbd1
+			// sfd1
 			// 
-			this.fbd1.DefaultExt = "csv";
-			this.fbd1.FileName = "torlania.csv";
-			this.fbd1.Filter = "CSV files (*.csv)|*.csv|All files (*.*)|*.*";
+			this.sfd1.DefaultExt = "csv";
+			this.sfd1.FileName = "torlania.csv";
+			this.sfd1.Filter = "CSV files (*.csv)|*.csv|All files (*.*)|*.*";
 			// 
 			// frmMain
 			// 
@@ -1697,8 +1697,8 @@ namespace TorlaNia
 			this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
 			this.Text = "TorlaNia";
 			this.Load += new System.EventHandler(this.frmMain_Load);
-			this.SizeChanged += new System.EventHandler(this.Form1_SizeChanged);
-			this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.Form1_FormClosing);
+			this.SizeChanged += new System.EventHandler(this.frmMain_SizeChanged);
+			this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.frmMain_FormClosing);
 			this.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.frmMain_KeyPress);
 			this.pan4.ResumeLayout(false);
 			this.pan4.PerformLayout();

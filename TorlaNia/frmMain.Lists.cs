@@ -33,9 +33,9 @@ namespace TorlaNia
         {
             bool res = false;
             int r;
-            int d, m, y, h, s, mi;
-            r = USB_GetDayTime(pHandle, &d, &m, &y, &h, &s, &mi);
-            res = (r == 0) && d != 0 && m != 0 && y != 0;
+            int year, month, day, hour, minute, second;
+            r = USB_GetDayTime(pHandle, &year, &month, &day, &hour, &minute, &second);
+            res = (r == 0) && year != 0 && month != 0 && day != 0;
             return res;
         }
 
@@ -209,7 +209,7 @@ namespace TorlaNia
             int m;
             int n;
             int h;
-            int deck = 9;
+            int digit = 9;
 
             for (i = 0; i <= nextPed; i++)
             {
@@ -268,9 +268,9 @@ namespace TorlaNia
 
                     k = today.peds[n + lOffset].pedID;
                     pedIDs[n].Text = k.ToString();
-                    if (k >= 0) deck = k - (k / 10) * 10;
-                    if (deck < 6)
-                        pedCols[n].BackColor = defcols[deck];
+                    if (k >= 0) digit = k - (k / 10) * 10;
+                    if (digit < 6)
+                        pedCols[n].BackColor = defcols[digit];
                     else
                         pedCols[n].BackColor = Color.DarkGray;
                 }
@@ -309,8 +309,8 @@ namespace TorlaNia
 
         private void name_Click(object sender, EventArgs e)
         {
-            TextBox labl = sender as TextBox;
-            selectNewPed(System.Convert.ToInt32(labl.Name.Substring(2, 1)) - 1);
+            TextBox box = sender as TextBox;
+            selectNewPed(System.Convert.ToInt32(box.Name.Substring(2, 1)) - 1);
         }
         private void hand_Click(object sender, EventArgs e)
         {
@@ -425,17 +425,17 @@ namespace TorlaNia
 
         private void bExport_Click(object sender, EventArgs e)
         {
-            if (fbd1.ShowDialog() == DialogResult.OK)
+            if (sfd1.ShowDialog() == DialogResult.OK)
             {
                 while (true)
                 {
                     try
                     {
-                        wFile = File.CreateText(fbd1.FileName);
+                        wFile = File.CreateText(sfd1.FileName);
                     }
                     catch
                     {
-                        if (MessageBox.Show("Error writing Export", fbd1.FileName, MessageBoxButtons.RetryCancel) == DialogResult.Retry)
+                        if (MessageBox.Show("Error writing Export", sfd1.FileName, MessageBoxButtons.RetryCancel) == DialogResult.Retry)
                             continue;
                         return;
                     }
@@ -507,7 +507,7 @@ namespace TorlaNia
             return s;
         }
 
-        private void Form1_SizeChanged(object sender, EventArgs e)
+        private void frmMain_SizeChanged(object sender, EventArgs e)
         {
             if (settings != null)
                 if (this.Width >= this.MinimumSize.Width)
@@ -529,8 +529,8 @@ namespace TorlaNia
 
         private void a_Click(object sender, EventArgs e)
         {
-            Button labl = sender as Button;
-            int id = System.Convert.ToInt32(labl.Name.Substring(1));
+            Button button = sender as Button;
+            int id = System.Convert.ToInt32(button.Name.Substring(1));
             pOffset = 0;
             showPeds = !showPeds;
             startTime = endTime = 0;
@@ -817,10 +817,10 @@ namespace TorlaNia
             try
             {
                 FileStream fileStr = new FileStream(configPath + CFGFILE, FileMode.Create);
-                BinaryFormatter binaryFormattter = new BinaryFormatter();
+                BinaryFormatter binaryFormatter = new BinaryFormatter();
                 try
                 {
-                    binaryFormattter.Serialize(fileStr, q);
+                    binaryFormatter.Serialize(fileStr, q);
                 }
                 catch (System.Runtime.Serialization.SerializationException ex)
                 {
@@ -847,8 +847,8 @@ namespace TorlaNia
                 fileStr = new FileStream(configPath + CFGFILE, FileMode.Open);
                 try
                 {
-                    BinaryFormatter binaryFormattter = new BinaryFormatter();
-                    q = (Settings)(binaryFormattter.Deserialize(fileStr));
+                    BinaryFormatter binaryFormatter = new BinaryFormatter();
+                    q = (Settings)(binaryFormatter.Deserialize(fileStr));
                 }
                 catch (System.Runtime.Serialization.SerializationException ex)
                 {
@@ -869,10 +869,10 @@ namespace TorlaNia
             try
             {
                 FileStream fileStr = new FileStream(aPath + LOCFILE, FileMode.Create);
-                BinaryFormatter binaryFormattter = new BinaryFormatter();
+                BinaryFormatter binaryFormatter = new BinaryFormatter();
                 try
                 {
-                    binaryFormattter.Serialize(fileStr, q);
+                    binaryFormatter.Serialize(fileStr, q);
                 }
                 catch (System.Runtime.Serialization.SerializationException ex)
                 {
@@ -898,8 +898,8 @@ namespace TorlaNia
                 fileStr = new FileStream(aPath + LOCFILE, FileMode.Open);
                 try
                 {
-                    BinaryFormatter binaryFormattter = new BinaryFormatter();
-                    q = (Locals)binaryFormattter.Deserialize(fileStr);
+                    BinaryFormatter binaryFormatter = new BinaryFormatter();
+                    q = (Locals)binaryFormatter.Deserialize(fileStr);
                 }
                 catch (System.Runtime.Serialization.SerializationException ex)
                 {
@@ -1040,7 +1040,7 @@ namespace TorlaNia
 
         }
 
-        private void Form1_FormClosing(object sender, FormClosingEventArgs e)
+        private void frmMain_FormClosing(object sender, FormClosingEventArgs e)
         {
             if (lclChanged)
             {

@@ -178,7 +178,7 @@ namespace TorlaNia
 		private System.Windows.Forms.RadioButton bLine;
 		private System.Windows.Forms.RadioButton bTable;
 		private System.Windows.Forms.CheckBox cbAxes;
-		private System.Windows.Forms.SaveFileDialog fbd1;
+		private System.Windows.Forms.SaveFileDialog sfd1;
 		private Button a0;
 		private Button a8;
 		private Button a1;
@@ -754,8 +754,8 @@ namespace TorlaNia
 			// The message form runs on its own thread with its own message loop, so the main
 			// window keeps pumping device messages while it is open. Caption and text reach it
 			// through the errCaption and errText fields.
-			System.Threading.Thread splashThread = new System.Threading.Thread(new ThreadStart(startError));
-			splashThread.Start();
+			System.Threading.Thread errorThread = new System.Threading.Thread(new ThreadStart(startError));
+			errorThread.Start();
 		}
 
 		private void startError()

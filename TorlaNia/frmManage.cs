@@ -234,7 +234,7 @@ namespace TorlaNia
 			} 
 		}
 
-		private void SerializeLocalsA(Locals q)
+		private void SerializeLocals(Locals q)
 		{
 			try 
 			{
@@ -259,7 +259,7 @@ namespace TorlaNia
 			} 
 		}
 
-		private void DeserializeLocalsA(out Locals q)
+		private void DeserializeLocals(out Locals q)
 		{
 			FileStream fsIn = null;
 			q = null;

@@ -19,7 +19,7 @@ namespace TorlaNia
 			frm1 = f;
 		}
 
-		private void Form2_Load(object sender, System.EventArgs e)
+		private void frmTeacher_Load(object sender, System.EventArgs e)
 		{
 			cbTips.Checked = frm1.tt1.Active;
 			datapath.Text = frm1.settings.dataPath;
@@ -1134,7 +1134,7 @@ namespace TorlaNia
 			this.SizeGripStyle = System.Windows.Forms.SizeGripStyle.Hide;
 			this.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
 			this.Text = "Teacher Menu";
-			this.Load += new System.EventHandler(this.Form2_Load);
+			this.Load += new System.EventHandler(this.frmTeacher_Load);
 			this.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.frmTeacher_KeyPress);
 			this.gbLocations.ResumeLayout(false);
 			this.gbLocations.PerformLayout();
