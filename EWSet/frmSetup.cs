@@ -86,8 +86,8 @@ namespace EWSet
             this.InitializeComponent();
             this.LocRM = new ResourceManager("EWSet.ews", typeof(frmSetup).Assembly);
             this.initResources();
-            // Capacity matches maxPeds; updateList stores one handle per listed device here.
-            this.pHands = new int[50];
+            // updateList stores one handle per listed device here.
+            this.pHands = new int[maxPeds];
         }
 
         private void bMore_Click(object sender, EventArgs e)
@@ -1107,14 +1107,12 @@ namespace EWSet
             if (this.expanded)
             {
                 this.bMore.Text = this.LocRM.GetString("less");
-                // 0x174 is 372 (LSIZE) for the expanded form, and 0xd4 is 212 (SSIZE) for the
-                // collapsed one.
-                this.Height = 0x174;
+                this.Height = LSIZE;
             }
             else
             {
                 this.bMore.Text = this.LocRM.GetString("more");
-                this.Height = 0xd4;
+                this.Height = SSIZE;
             }
         }
 
@@ -1159,7 +1157,7 @@ namespace EWSet
             int rc = 0;
             try
             {
-                // The window handle is passed in; the 0x715 and 0x716 notifications handled in
+                // The window handle is passed in; the arrival and removal notifications handled in
                 // WndProc arrive on this window.
                 rc = USB_Init(this.Handle);
             }
@@ -1190,13 +1188,13 @@ namespace EWSet
         {
             switch (msg.Msg)
             {
-                case 0x715:
+                case PEDO_WM_PEDOMETERARRIVAL:
                     // WParam and LParam are cast straight to int. LParam is taken as the handle of
                     // the new pedometer and selected directly.
                     this.onPedArrival((int)msg.WParam, (int)msg.LParam);
                     break;
 
-                case 0x716:
+                case PEDO_WM_PEDOMETERCOMPLETE:
                     // The removal refresh is deferred to timer2 rather than run while handling the
                     // message.
                     this.onPedRemoved((int)msg.WParam, (int)msg.LParam);
@@ -1205,10 +1203,10 @@ namespace EWSet
                 case 0x717:
                     break;
 
-                case 0x718:
+                case PEDO_WM_EXPORTDATAFINISH:
                     break;
 
-                case 0x719:
+                case PEDO_WM_EXPORTDATACHANGED:
                     break;
             }
             // The base handler runs for every message, including the ones handled above.

@@ -329,7 +329,7 @@ namespace TorlaNia
 		/// </summary>
 		private void drawTable()
 		{
-			int ii = 9, pn = 0, sum = 0, total = 0;
+			int ii = MaxActivities, pn = 0, sum = 0, total = 0;
 			gg = Graphics.FromImage(img);
 			if (cbTitle.Checked == true)
 				chart.Y = chart1.Y + tbTitle.Height;
@@ -394,7 +394,7 @@ namespace TorlaNia
 		/// </summary>
 		private void drawTCumulative()
 		{
-			int cm, cummax, npeds = 9, ii = 0;
+			int cm, cummax, npeds = MaxActivities, ii = 0;
 			Font f1 = new Font("Comic Sans", 16);
 			gg = Graphics.FromImage(img);
 			if (cbTitle.Checked == true)

@@ -32,7 +32,7 @@ namespace TorlaNia
 			}
 			else
 			{
-				for (int x=0;x<9;++x)
+				for (int x=0;x<MaxActivities;++x)
 					if (d[x].Checked) ++n;
 			}
 			return n;
@@ -49,7 +49,7 @@ namespace TorlaNia
 					if (peds[x].ticked)
 					{
 						++n;
-						if (idxUnits==1)
+						if (idxUnits==DIST)
 						{
 							if (showPeds)
 								sd += (sData[x]*today.peds[x].pedStride + 50)/100;
@@ -62,10 +62,10 @@ namespace TorlaNia
 			}
 			else
 			{
-				for (int x=0;x<9;++x)
+				for (int x=0;x<MaxActivities;++x)
 					if (d[x].Checked)
 					{
-						if (idxUnits==1)
+						if (idxUnits==DIST)
 							sd += (sData[x]*today.peds[selectedPed].pedStride + 50)/100;
 						else
 							sd += sData[x];
@@ -83,7 +83,7 @@ namespace TorlaNia
 					if (peds[x].ticked)
 					{
 						++n;
-						if (idxUnits==1)
+						if (idxUnits==DIST)
 							sd = imax((sData[x]*today.peds[x].pedStride + 50)/100,sd);
 						else
 							sd = imax(sData[x],sd);
@@ -91,10 +91,10 @@ namespace TorlaNia
 			}
 			else
 			{
-				for (int x=0;x<9;++x)
+				for (int x=0;x<MaxActivities;++x)
 					if (d[x].Checked)
 					{
-						if (idxUnits==1)
+						if (idxUnits==DIST)
 							sd = imax((sData[x]*today.peds[selectedPed].pedStride + 50)/100,sd);
 						else
 							sd = imax(sData[x],sd);
@@ -123,7 +123,7 @@ namespace TorlaNia
 						{
 							idx1 = today.peds[x].pedActs[0].aStart;
 							idx2 = idx1;
-							for (int y=0;y<9;++y)
+							for (int y=0;y<MaxActivities;++y)
 								idx2 = (int)mmax(idx2,today.peds[x].pedActs[y].aEnd);
 						}
 						for (int y=idx1;y<idx2;++y)
@@ -133,7 +133,7 @@ namespace TorlaNia
 			}
 			else
 			{
-				for (int x=0;x<9;++x)
+				for (int x=0;x<MaxActivities;++x)
 					if (d[x].Checked)
 					{
 						if (startTime!=0||endTime!=0)
@@ -168,14 +168,14 @@ namespace TorlaNia
 				for (int x=0;x<nextPed+1&&n<9;++x)
 					if (peds[x].ticked)
 					{
-						for (int y=0;y<9;++y)
+						for (int y=0;y<MaxActivities;++y)
 							m = (int)mmax(m,today.peds[x].pedActs[y].aEnd);
 						++n;
 					}
 			}
 			else
 			{
-				for (int x=0;x<9;++x)
+				for (int x=0;x<MaxActivities;++x)
 					if (d[x].Checked)
 						m = (int)mmax(m,today.peds[selectedPed].pedActs[x].aEnd-today.peds[selectedPed].pedActs[x].aStart);
 			}
@@ -191,9 +191,9 @@ namespace TorlaNia
 					if (peds[x].ticked)
 					{
 						s = 0;
-						for (int y=0;y<9;++y)
+						for (int y=0;y<MaxActivities;++y)
 							s += today.peds[x].pedActs[y].steps;
-						if (idxUnits==1)
+						if (idxUnits==DIST)
 							s = (s*today.peds[x].pedStride + 50)/100;
 						m = imax(m,s);
 						++n;
@@ -201,13 +201,13 @@ namespace TorlaNia
 			}
 			else
 			{
-				for (int x=0;x<9;++x)
+				for (int x=0;x<MaxActivities;++x)
 					if (d[x].Checked)
 					{
 						s = 0;
 						for (int y=today.peds[selectedPed].pedActs[x].aStart;y<today.peds[selectedPed].pedActs[x].aEnd;++y)
 							s += today.peds[selectedPed].wStep[y];
-						if (idxUnits==1)
+						if (idxUnits==DIST)
 							s = (s*today.peds[selectedPed].pedStride + 50)/100;
 						m = imax(m,s);
 					}
@@ -282,10 +282,10 @@ namespace TorlaNia
 			if (cbLab.Checked == true)
 			switch (idxUnits)
 			{
-				case 0:
+				case STEPS:
 					s = val.ToString();
 					break;
-				case 1:
+				case DIST:
 					if (showPeds&&idx>=0)
 						stride = today.peds[idx].pedStride;
 					else
@@ -297,7 +297,7 @@ namespace TorlaNia
 					else
 						s = val.ToString()+"m";
 					break;
-				case 2:
+				case PERCENT:
 					if (pc>0)
 						s = pc.ToString()+"%";
 					break;
@@ -344,24 +344,24 @@ namespace TorlaNia
 					if (img!=null) img.Dispose();
 					img = new Bitmap(chart1.Width,chart1.Height);
 					pb2.BackgroundImage = img;
-					// Only the time chart (style 4) keeps a start/end window. Every other style
+					// Only the time chart (LINE) keeps a start/end window. Every other style
 					// clears it, so coming back to the time chart starts unzoomed.
-					if (drStyle!=4) startTime = endTime = 0;
+					if (drStyle!=LINE) startTime = endTime = 0;
 					switch (drStyle)
 					{
-						case 1:
+						case PIE:
 							drawPie();
 							break;
-						case 2:
+						case VBAR:
 							drawVBar();
 							break;
-						case 3:
+						case HBAR:
 							drawHBar();
 							break;
-						case 4:
+						case LINE:
 							drawLine();
 							break;
-						case 5:
+						case TABLE:
 							drawTable();
 							break;
 					}
@@ -417,7 +417,7 @@ namespace TorlaNia
 		private void drawPie()
 		{
 			int n=0;
-			int ii=9;
+			int ii=MaxActivities;
 			float angle = 0.0F, spoke, angle2, s;
 			int pc,pn=0;
 			Point p = new Point();
@@ -450,9 +450,9 @@ namespace TorlaNia
 					if ((!showPeds && d[ix].Checked)||(showPeds && peds[ix].ticked))
 					{
 						b2.Color = cols[pn];
-						if (idxUnits==1&&showPeds)
+						if (idxUnits==DIST&&showPeds)
 							angle2 = s*((sData[ix]*today.peds[ix].pedStride + 50)/100);
-						else if (idxUnits==1)
+						else if (idxUnits==DIST)
 							angle2 = s*((sData[ix]*today.peds[selectedPed].pedStride + 50)/100);
 						else
 							angle2 = s*sData[ix];
@@ -482,7 +482,7 @@ namespace TorlaNia
 			int n,s,c,b,m,j,i,p,mo,mj,h,pc;
 			int pn=0;
 			int cs = 0;
-			int npeds = 9;
+			int npeds = MaxActivities;
 			int pn2=0;
 			float sc;
 			string s1,fi = "";
@@ -522,13 +522,13 @@ namespace TorlaNia
 					cs = mj;
 					switch (idxUnits)
 					{
-						case 0:
+						case STEPS:
 							fi = LocRM.GetString("Steps");
 							break;
-						case 1:
+						case DIST:
 							fi = LocRM.GetString("Distance");
 							break;
-						case 2:
+						case PERCENT:
 							fi = LocRM.GetString("Percent");
 							// In percent mode the axis is scaled to the largest bar's share of the
 							// total.
@@ -551,10 +551,10 @@ namespace TorlaNia
 						// up.
 						h = (int)(m-sData[ix]*sc);
 						pc = (int)(0.5F+(float)(sData[ix]*100)/(float)s);
-						if (idxUnits==2)
+						if (idxUnits==PERCENT)
 							h = (int)(m-pc*sc);
 						else
-							if (idxUnits==1)
+							if (idxUnits==DIST)
 							{
 								if (showPeds)
 									h = (int)(m-(sData[ix]*today.peds[ix].pedStride + 50)/100*sc);
@@ -593,10 +593,10 @@ namespace TorlaNia
 						// The average is the sum over the count. In percent mode the average is an
 						// equal share, 100/c.
 						h = (int)(m-j*sc);
-						if (idxUnits==2)
+						if (idxUnits==PERCENT)
 							h = (int)(m-(int)(100.0/(double)c)*sc);
 						else
-							if (idxUnits==1)
+							if (idxUnits==DIST)
 								h = (int)(m-j*sc);
 						gg.DrawLine(myPen,chart.X,h,chart.X+chart.Width,h);
 						if (cbLab.Checked == true)
@@ -627,7 +627,7 @@ namespace TorlaNia
 			int n,s,c,b,m,j,i,p,mo,mj,k;
 			int pn=0;
 			int cs = 0;
-			int npeds = 9;
+			int npeds = MaxActivities;
 			int pn2=0;
 			float sc;
 			string s1,fi="";
@@ -667,13 +667,13 @@ namespace TorlaNia
 					cs = mj;
 					switch (idxUnits)
 					{
-						case 0:
+						case STEPS:
 							fi = LocRM.GetString("Steps");
 							break;
-						case 1:
+						case DIST:
 							fi = LocRM.GetString("Distance");
 							break;
-						case 2:
+						case PERCENT:
 							fi = LocRM.GetString("Percent");
 							cs = (int)(0.5F+(float)(mj*100)/(float)s);
 							break;
@@ -690,10 +690,10 @@ namespace TorlaNia
 						myPen.Color = cols[pn2];
 						k = (int)(b+sData[ix]*sc);
 						int pc = (int)(0.5F+(float)(sData[ix]*100)/(float)s);
-						if (idxUnits == 2)
+						if (idxUnits == PERCENT)
 							k = (int)(b + pc*sc);
 						else
-							if (idxUnits==1)
+							if (idxUnits==DIST)
 						{
 							if (showPeds)
 								k = (int)(b + (sData[ix]*today.peds[ix].pedStride + 50)/100*sc);
@@ -727,10 +727,10 @@ namespace TorlaNia
 						myPen.Width = 2;
 						myPen.Color = Color.Black;
 						k = (int)(b+j*sc);
-						if (idxUnits == 2)
+						if (idxUnits == PERCENT)
 							k = (int)(b+(int)(100.0/(double)c)*sc);
 						else
-							if (idxUnits==1)
+							if (idxUnits==DIST)
 								k = (int)(b+j*sc);
 						gg.DrawLine(myPen,k,chart.Y,k,chart.Y+chart.Height);
 						if (cbLab.Checked == true)
@@ -772,7 +772,7 @@ namespace TorlaNia
 			Point p1 = new Point();
 			Point p2 = new Point();
 			int l,cummax=0,s=0,fw;
-			int npeds = 9;
+			int npeds = MaxActivities;
 			int pn=0;
 			float f=0;
 			float offset,xticks,fn2;
@@ -805,14 +805,14 @@ namespace TorlaNia
 					tmax = cummax;
 					switch (idxUnits)
 					{
-						case 0:
+						case STEPS:
 							fi = LocRM.GetString("Steps");
 							break;
-						case 1:
+						case DIST:
 							fi = LocRM.GetString("Distance");
 							tmax = (cummax*today.peds[selectedPed].pedStride + 50)/100;
 							break;
-						case 2:
+						case PERCENT:
 							fi = LocRM.GetString("Percent");
 							tmax = (int)(0.5F+(float)(cummax*100)/(float)s);
 							break;
@@ -860,10 +860,10 @@ namespace TorlaNia
 									n = today.peds[selectedPed].wStep[c1 + ix1+startTime];
 							}
 							p2.Y = (int)(m-(n*fn2));
-							if (idxUnits==2)
+							if (idxUnits==PERCENT)
 								p2.Y = (int)(m-(int)(0.5F+(float)(n*100)/(float)s)*fn2);
 							else
-								if (idxUnits==1)
+								if (idxUnits==DIST)
 									p2.Y = (int)(m-(n*today.peds[selectedPed].pedStride +50)/100*fn2);
 							if (BARLINE)
 							{
@@ -964,10 +964,10 @@ namespace TorlaNia
 							int h1;
 							// The series' average per sample over the cm samples shown.
 							h1 = (int)(m-c2[k]*fn2/cm);
-							if (idxUnits==2)
+							if (idxUnits==PERCENT)
 								h1 = (int)(m-(int)(100.0/(double)cm)*fn2);
 							else
-								if (idxUnits==1)
+								if (idxUnits==DIST)
 									h1 = (int)(m-(c2[k]*today.peds[selectedPed].pedStride + 50)/(100*cm)*fn2);
 							gg.DrawLine(myPen,chart.X,h1,chart.X+chart.Width,h1);
 							if (cbLab.Checked == true && c2[k]/cm>0)

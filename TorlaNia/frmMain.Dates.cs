@@ -111,7 +111,7 @@ namespace TorlaNia
 			selectedPed		= lOffset = 0;
 			// Nine titles, matching the nine activities copied in bCopy_Click.
 			if (today.actTitles == null)
-				today.actTitles	= new string [9];
+				today.actTitles	= new string [MaxActivities];
 			showList ();
 			listPeds (selectedPed, true, true);
 			return r;
@@ -315,7 +315,7 @@ namespace TorlaNia
 			// Inclusive bound because nextPed is the highest index, not a count.
 			for (i=0; i<=nextPed; i++)
 			{
-				for (j=0; j<9; j++)
+				for (j=0; j<MaxActivities; j++)
 				{
 					if (i != selectedPed)
 						today.peds [i].pedActs [j].actName = today.peds [selectedPed].pedActs [j].actName;

@@ -68,7 +68,7 @@ namespace TorlaNia
 				today.peds[k] = null;
 			}
 			today.date = today2.date;
-			for(k=0; k<9; k++)
+			for(k=0; k<MaxActivities; k++)
 			{
 				today.actTitles[k] = today2.actTitles[k];
 			}
@@ -83,7 +83,7 @@ namespace TorlaNia
 				today.peds[k].pedTitle = today2.peds[k].pedTitle;
 
 				int i;
-				for(i=0; i<9; i++)
+				for(i=0; i<MaxActivities; i++)
 				{
 					today.peds[k].pedActs[i].actName = today2.peds[k].pedActs[i].actName;
 					today.peds[k].pedActs[i].aEnd = today2.peds[k].pedActs[i].aEnd;
@@ -227,7 +227,7 @@ namespace TorlaNia
 
 			mx = e.X; mx2 = zoomLast;
 
-			if(e.Button == MouseButtons.Left && drStyle==4 && validChart && zooming)
+			if(e.Button == MouseButtons.Left && drStyle==LINE && validChart && zooming)
 			{
 				// if the mouse is right of the zoom position
 				if(mx > zoomStart)
@@ -272,7 +272,7 @@ namespace TorlaNia
 		
 		private void pb2_MouseUp(object sender, MouseEventArgs e)
 		{
-			if(e.Button == MouseButtons.Left && drStyle==4 && validChart)
+			if(e.Button == MouseButtons.Left && drStyle==LINE && validChart)
 			{
 				gg.Dispose();
 				zooming = false;

@@ -43,7 +43,7 @@ namespace TorlaNia
         {
             if (doSetVersion(pHandle, Version) == BusyError)
             {
-                addRetry(pHandle, 2, Version, "", 5);
+                addRetry(pHandle, fnVersion, Version, "", RETRIES);
             }
         }
 
@@ -153,15 +153,15 @@ namespace TorlaNia
 
                 switch (retries[retryIdx].function)
                 {
-                    case 1: result = doSetDate(retries[retryIdx].pHandle);
+                    case fnDate: result = doSetDate(retries[retryIdx].pHandle);
                         break;
-                    case 3: result = doSetID(retries[retryIdx].pHandle, retries[retryIdx].para1);
+                    case fnID: result = doSetID(retries[retryIdx].pHandle, retries[retryIdx].para1);
                         break;
-                    case 4: result = doSetName(retries[retryIdx].pHandle, retries[retryIdx].para2);
+                    case fnName: result = doSetName(retries[retryIdx].pHandle, retries[retryIdx].para2);
                         break;
-                    case 2: result = doSetVersion(retries[retryIdx].pHandle, retries[retryIdx].para1);
+                    case fnVersion: result = doSetVersion(retries[retryIdx].pHandle, retries[retryIdx].para1);
                         break;
-                    case 5: result = doTextOut(retries[retryIdx].pHandle, retries[retryIdx].para2);
+                    case fnText: result = doTextOut(retries[retryIdx].pHandle, retries[retryIdx].para2);
                         break;
                 }
 
@@ -179,7 +179,7 @@ namespace TorlaNia
 
         private void addList(int pHandle)
         {
-            if (nextPed < 49)
+            if (nextPed < MaxPeds - 1)
             {
                 nextPed++;
                 peds[nextPed].pedHandle = pHandle;
@@ -189,7 +189,7 @@ namespace TorlaNia
 
         private void delList(int pHandle)
         {
-            for (int k = 0; k <= 49; k++)
+            for (int k = 0; k < MaxPeds; k++)
             {
                 if (peds[k].pedHandle == pHandle)
                 {
@@ -258,7 +258,7 @@ namespace TorlaNia
                     if (today.peds[n + lOffset].pedStride <= 0)
                         today.peds[n + lOffset].pedStride = settings.defaultStride;
                     pedLengths[n].Text = today.peds[n + lOffset].pedStride.ToString();
-                    pedLengths[n].Visible = idxUnits == 1;
+                    pedLengths[n].Visible = idxUnits == DIST;
 
                     pedNames[n].Visible = true;
 
@@ -292,7 +292,7 @@ namespace TorlaNia
 
             rScroll.Visible = (nextPed - lOffset > 5);
             lScroll.Visible = (lOffset > 0);
-            lStride.Visible = idxUnits == 1;
+            lStride.Visible = idxUnits == DIST;
         }
 
         private void lScroll_Click(object sender, EventArgs e)
@@ -447,30 +447,30 @@ namespace TorlaNia
                 {
                     wFile.WriteLine("Ped" + p.ToString() + ",ID=" + today.peds[p].pedID.ToString() + 
                         ",Name="+today.peds[p].pedName);
-                    for (int a = 0; a < 9; a++)
+                    for (int a = 0; a < MaxActivities; a++)
                         wFile.Write(",Activity" + (a + 1).ToString());
                     wFile.WriteLine("");
-                    for (int a = 0; a < 9; a++)
+                    for (int a = 0; a < MaxActivities; a++)
                         wFile.Write("," + today.peds[p].pedActs[a].actName);
                     wFile.WriteLine("");
                     wFile.Write("Start");
-                    for (int a = 0; a < 9; a++) 
+                    for (int a = 0; a < MaxActivities; a++) 
                         wFile.Write("," + today.peds[p].pedActs[a].aStart.ToString());
                     wFile.WriteLine("");
                     wFile.Write("End");
-                    for (int a = 0; a < 9; a++) 
+                    for (int a = 0; a < MaxActivities; a++) 
                         wFile.Write("," + today.peds[p].pedActs[a].aEnd.ToString());
                     wFile.WriteLine("");
                     wFile.Write("Start Time");
-                    for (int a = 0; a < 9; a++)
+                    for (int a = 0; a < MaxActivities; a++)
                         wFile.Write("," + today.peds[p].pedActs[a].dStart.ToLongTimeString());
                     wFile.WriteLine("");
                     wFile.Write("End Time");
-                    for (int a = 0; a < 9; a++)
+                    for (int a = 0; a < MaxActivities; a++)
                         wFile.Write("," + today.peds[p].pedActs[a].dEnd.ToLongTimeString());
                     wFile.WriteLine("");
                     wFile.Write("TOTAL");
-                    for (int a = 0; a < 9; a++) 
+                    for (int a = 0; a < MaxActivities; a++) 
                         wFile.Write("," + today.peds[p].pedActs[a].steps.ToString());
                     wFile.WriteLine("");
 
@@ -481,7 +481,7 @@ namespace TorlaNia
                     for (int m = 0; m < maxa; m++)
                     {
                         wFile.Write(MinsToTime(m * 2));
-                        for (int a = 0; a < 9; a++)
+                        for (int a = 0; a < MaxActivities; a++)
                         {
                             int s = today.peds[p].pedActs[a].aStart;
                             if (s + m < today.peds[p].pedActs[a].aEnd)
@@ -579,7 +579,7 @@ namespace TorlaNia
                     if (lines)
                     {
                         sData[i] = 0;
-                        for (j = 0; j < 9; j++)
+                        for (j = 0; j < MaxActivities; j++)
                             sData[i] += today.peds[i].pedActs[j].steps;
                     }
                     else
@@ -653,8 +653,8 @@ namespace TorlaNia
                 bCopy.Visible = true;
                 bDown.Visible = bUp.Visible = false;
 
-                hideActivities(9);         // show all
-                for (i = 0; i < 9; i++)
+                hideActivities(MaxActivities);         // show all
+                for (i = 0; i < MaxActivities; i++)
                 {
                     if (today.peds[selectedPed] != null)
                     {
@@ -743,16 +743,16 @@ namespace TorlaNia
 
         private void bUnits_Click(object sender, EventArgs e)
         {
-            if (++idxUnits == 2 && bLine.Checked)
+            if (++idxUnits == PERCENT && bLine.Checked)
                 idxUnits++; // skip stride in line chart
 
             switch (idxUnits)
             {
-                case 2: bUnits.BackgroundImage = u2.BackgroundImage;
+                case PERCENT: bUnits.BackgroundImage = u2.BackgroundImage;
                     break;
-                case 1: bUnits.Text = ""; bUnits.BackgroundImage = u1.BackgroundImage;
+                case DIST: bUnits.Text = ""; bUnits.BackgroundImage = u1.BackgroundImage;
                     break;
-                case 3: idxUnits = 0; bUnits.Text = ""; bUnits.BackgroundImage = u0.BackgroundImage;
+                case UEND: idxUnits = STEPS; bUnits.Text = ""; bUnits.BackgroundImage = u0.BackgroundImage;
                     break;
             }
             showList();

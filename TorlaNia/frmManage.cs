@@ -39,7 +39,7 @@ namespace TorlaNia
 		private int selectedTime;
 		private int selectedActivity;
 		private bool canSelect = true;
-		private int scrMax = 719;
+		private int scrMax = MaxSteps;
 		private string oldstr = "";
 
 		private bool appChanged = true;
