@@ -226,50 +226,50 @@ namespace EWSet
             this.buts[13] = this.b13;
             this.buts[14] = this.b14;
             this.buts[15] = this.b15;
-            this.buts[0x10] = this.b16;
-            this.buts[0x11] = this.b17;
-            this.buts[0x12] = this.b18;
-            this.buts[0x13] = this.b19;
+            this.buts[16] = this.b16;
+            this.buts[17] = this.b17;
+            this.buts[18] = this.b18;
+            this.buts[19] = this.b19;
             this.buts[20] = this.b20;
-            this.buts[0x15] = this.b21;
-            this.buts[0x16] = this.b22;
-            this.buts[0x17] = this.b23;
-            this.buts[0x18] = this.b24;
-            this.buts[0x19] = this.b25;
-            this.buts[0x1a] = this.b26;
-            this.buts[0x1b] = this.b27;
-            this.buts[0x1c] = this.b28;
-            this.buts[0x1d] = this.b29;
-            this.defcols[0] = Color.FromArgb(0xff, 0, 0);
-            this.defcols[1] = Color.FromArgb(0xff, 0xff, 0);
-            this.defcols[2] = Color.FromArgb(60, 60, 0xff);
-            this.defcols[3] = Color.FromArgb(0, 0xff, 0);
-            this.defcols[4] = Color.FromArgb(0xff, 0x9b, 0);
+            this.buts[21] = this.b21;
+            this.buts[22] = this.b22;
+            this.buts[23] = this.b23;
+            this.buts[24] = this.b24;
+            this.buts[25] = this.b25;
+            this.buts[26] = this.b26;
+            this.buts[27] = this.b27;
+            this.buts[28] = this.b28;
+            this.buts[29] = this.b29;
+            this.defcols[0] = Color.FromArgb(255, 0, 0);
+            this.defcols[1] = Color.FromArgb(255, 255, 0);
+            this.defcols[2] = Color.FromArgb(60, 60, 255);
+            this.defcols[3] = Color.FromArgb(0, 255, 0);
+            this.defcols[4] = Color.FromArgb(255, 155, 0);
             this.defcols[5] = Color.FromArgb(150, 0, 150);
-            this.defcols[6] = Color.FromArgb(0xff, 130, 130);
-            this.defcols[7] = Color.FromArgb(0xff, 0xff, 130);
-            this.defcols[8] = Color.FromArgb(70, 0x80, 180);
-            this.defcols[9] = Color.FromArgb(150, 0xff, 150);
-            this.defcols[10] = Color.FromArgb(0xff, 0xd7, 0x2d);
+            this.defcols[6] = Color.FromArgb(255, 130, 130);
+            this.defcols[7] = Color.FromArgb(255, 255, 130);
+            this.defcols[8] = Color.FromArgb(70, 128, 180);
+            this.defcols[9] = Color.FromArgb(150, 255, 150);
+            this.defcols[10] = Color.FromArgb(255, 215, 45);
             this.defcols[11] = Color.FromArgb(240, 20, 240);
             this.defcols[12] = Color.FromArgb(170, 0, 0);
             this.defcols[13] = Color.FromArgb(210, 190, 0);
             this.defcols[14] = Color.FromArgb(0, 0, 110);
             this.defcols[15] = Color.FromArgb(0, 130, 0);
-            this.defcols[0x10] = Color.FromArgb(180, 100, 0);
-            this.defcols[0x11] = Color.FromArgb(80, 0, 80);
-            this.defcols[0x12] = Color.FromArgb(0xff, 0x63, 0x47);
-            this.defcols[0x13] = Color.FromArgb(150, 150, 0);
-            this.defcols[20] = Color.FromArgb(0, 0xff, 0xff);
-            this.defcols[0x15] = Color.FromArgb(0, 70, 0);
-            this.defcols[0x16] = Color.FromArgb(130, 0x52, 0x2d);
-            this.defcols[0x17] = Color.FromArgb(0xff, 20, 120);
-            this.defcols[0x18] = Color.FromArgb(250, 0x80, 150);
-            this.defcols[0x19] = Color.FromArgb(0xff, 0xff, 130);
-            this.defcols[0x1a] = Color.FromArgb(70, 0x80, 180);
-            this.defcols[0x1b] = Color.FromArgb(150, 0xff, 150);
-            this.defcols[0x1c] = Color.FromArgb(0xff, 0xd7, 0x2d);
-            this.defcols[0x1d] = Color.FromArgb(240, 20, 240);
+            this.defcols[16] = Color.FromArgb(180, 100, 0);
+            this.defcols[17] = Color.FromArgb(80, 0, 80);
+            this.defcols[18] = Color.FromArgb(255, 99, 71);
+            this.defcols[19] = Color.FromArgb(150, 150, 0);
+            this.defcols[20] = Color.FromArgb(0, 255, 255);
+            this.defcols[21] = Color.FromArgb(0, 70, 0);
+            this.defcols[22] = Color.FromArgb(130, 82, 45);
+            this.defcols[23] = Color.FromArgb(255, 20, 120);
+            this.defcols[24] = Color.FromArgb(250, 128, 150);
+            this.defcols[25] = Color.FromArgb(255, 255, 130);
+            this.defcols[26] = Color.FromArgb(70, 128, 180);
+            this.defcols[27] = Color.FromArgb(150, 255, 150);
+            this.defcols[28] = Color.FromArgb(255, 215, 45);
+            this.defcols[29] = Color.FromArgb(240, 20, 240);
             // All 30 buttons get a colour, but only the first six colours are offered through the
             // c labels. defcols holds 50 entries, and the ones past 29 stay empty.
             for (int i = 0; i < maxColours; i++)
@@ -314,7 +314,6 @@ namespace EWSet
         private unsafe int getHandle(int idx)
         {
             int pHand = 0;
-            int ret;
             lock (this)
             {
                 int handle;
@@ -329,9 +328,8 @@ namespace EWSet
                 {
                     MessageBox.Show("USB_GetPedometerAtIndex error: " + rc.ToString());
                 }
-                ret = pHand;
             }
-            return ret;
+            return pHand;
         }
 
         private unsafe int getID(int pHand)
@@ -408,22 +406,22 @@ namespace EWSet
                     // Selected labels grow from 27x10 to 31x14. Moving left and top by 2 keeps
                     // them centred. The width check makes the shift happen only once per state
                     // change, so repeated calls do not drift the label.
-                    if (this.lCols[i].Width == 0x1b)
+                    if (this.lCols[i].Width == 27)
                     {
                         this.lCols[i].Left -= 2;
                         this.lCols[i].Top -= 2;
                     }
-                    this.lCols[i].Size = new Size(0x1f, 14);
+                    this.lCols[i].Size = new Size(31, 14);
                 }
                 else
                 {
                     this.lCols[i].BorderStyle = BorderStyle.None;
-                    if (this.lCols[i].Width == 0x1f)
+                    if (this.lCols[i].Width == 31)
                     {
                         this.lCols[i].Left += 2;
                         this.lCols[i].Top += 2;
                     }
-                    this.lCols[i].Size = new Size(0x1b, 10);
+                    this.lCols[i].Size = new Size(27, 10);
                 }
             }
         }
@@ -1081,12 +1079,10 @@ namespace EWSet
 
         private void setDate(int pHand)
         {
-            int ret = 5;
-            DateTime local;
-            local = DateTime.UtcNow.ToLocalTime();
+            DateTime local = DateTime.UtcNow.ToLocalTime();
             // The device stores the year as an offset from 2000, so 2015 is sent as 15. getDayTime
             // adds 2000 back.
-            ret = USB_SetDayTime(pHand, local.Year - 0x7d0, local.Month, local.Day, local.Hour, local.Minute, local.Second);
+            int ret = USB_SetDayTime(pHand, local.Year - 2000, local.Month, local.Day, local.Hour, local.Minute, local.Second);
             if (ret != 0)
             {
                 MessageBox.Show("USB_SetDayTime error: " + ret.ToString());
@@ -1118,9 +1114,9 @@ namespace EWSet
 
         private void setVersion(int pHand)
         {
-            // 0x1770 is 6000, the version that selectPed and updateList check for before reading
+            // 6000 is the version that selectPed and updateList check for before reading
             // date, name or ID.
-            int rc = USB_SetVersion(pHand, 0x1770);
+            int rc = USB_SetVersion(pHand, 6000);
             if (rc != 0)
             {
                 MessageBox.Show("USB_SetVersion error: " + rc.ToString());
@@ -1144,7 +1140,7 @@ namespace EWSet
         {
             // Digits pass, and so do control characters below space, such as backspace. Everything
             // else is dropped.
-            if (!((((e.KeyChar >= '0') && (e.KeyChar <= '9')) || (e.KeyChar < ' '))))
+            if (!((e.KeyChar >= '0' && e.KeyChar <= '9') || e.KeyChar < ' '))
             {
                 e.Handled = true;
             }
@@ -1232,7 +1228,7 @@ namespace EWSet
             int version = this.getVersion(pHand);
             // Unless the version reads as 6000, date, name and ID are not read. A failed read
             // returns 0 and takes this branch too.
-            if (version != 0x1770)
+            if (version != 6000)
             {
                 this.tbVersion.BackColor = Color.DarkSalmon;
             }
@@ -1262,7 +1258,7 @@ namespace EWSet
                 int version = this.getVersion(pHand);
                 int ID;
                 string name;
-                if (version == 0x1770)
+                if (version == 6000)
                 {
                     // getID also recolours l1 and the highlight as a side effect. The last device
                     // listed leaves its colour until the next selectPed.
