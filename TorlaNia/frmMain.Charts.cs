@@ -479,7 +479,7 @@ namespace TorlaNia
 
 		private void drawVBar()
 		{
-			int n,s,c,b,m,j,i,p,mo,mj,h,pc;
+			int s,c,b,m,j,i,p,mo,mj,h,pc;
 			int pn=0;
 			int cs = 0;
 			int npeds = MaxActivities;
@@ -624,7 +624,7 @@ namespace TorlaNia
 
 		private void drawHBar()
 		{
-			int n,s,c,b,m,j,i,p,mo,mj,k;
+			int s,c,b,m,j,i,p,mo,mj,k;
 			int pn=0;
 			int cs = 0;
 			int npeds = MaxActivities;
@@ -881,11 +881,11 @@ namespace TorlaNia
 									// Each sample's slot is split evenly among the c series, with
 									// 4 pixels of gap. Series ii draws in the centre of its own
 									// share.
-									float blw=(float)(xticks-4)/(float)c;
+									float blw=(xticks-4)/c;
 									offset = blw*(ii+0.5F);
 									myPen.Width = blw-1;
-									gg.DrawLine(myPen,(float)p2.X+offset,
-										(float)(chart.Bottom),(float)(p2.X+offset),(float)p2.Y);
+									gg.DrawLine(myPen,p2.X+offset,
+										chart.Bottom,p2.X+offset,p2.Y);
 								}
 								else
 								{

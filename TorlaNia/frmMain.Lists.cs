@@ -31,12 +31,9 @@ namespace TorlaNia
 
         private unsafe bool validDate(int pHandle)
         {
-            bool res = false;
-            int r;
             int year, month, day, hour, minute, second;
-            r = USB_GetDayTime(pHandle, &year, &month, &day, &hour, &minute, &second);
-            res = (r == 0) && year != 0 && month != 0 && day != 0;
-            return res;
+            int r = USB_GetDayTime(pHandle, &year, &month, &day, &hour, &minute, &second);
+            return (r == 0) && year != 0 && month != 0 && day != 0;
         }
 
         private void setVersion(int pHandle, int Version)
@@ -371,7 +368,6 @@ namespace TorlaNia
         private void len_DoubleClick(object sender, EventArgs e)
         {
             TextBox box = sender as TextBox;
-            System.Convert.ToInt32(box.Name.Substring(3, 1));
             oldLen = box.Text;
             box.ReadOnly = false;
             box.Cursor = Cursors.IBeam;
@@ -503,8 +499,7 @@ namespace TorlaNia
             int hrs = mins / 60;
             int mns = mins - ( hrs * 60);
 
-            string s = hrs.ToString("d2") + ":" + mns.ToString("d2");
-            return s;
+            return hrs.ToString("d2") + ":" + mns.ToString("d2");
         }
 
         private void frmMain_SizeChanged(object sender, EventArgs e)
@@ -622,7 +617,7 @@ namespace TorlaNia
                                 b[i - pOffset].Text = today.peds[i].pedActs[idx].actName;
                                 b[i - pOffset].ReadOnly = false;
                             }
-                            l = (int)sData[i];
+                            l = sData[i];
                             c[i - pOffset].Text = l.ToString();
                             d[i - pOffset].Checked = peds[i].ticked;
                         }

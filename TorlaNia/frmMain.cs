@@ -677,16 +677,16 @@ namespace TorlaNia
 				case (PEDO_WM_PEDOMETERARRIVAL):
 					// The DLL puts the device handle in LParam, and every handler is keyed on that
 					// value. WParam is only decoded for export progress.
-					onPedArrival((int)(IntPtr)msg.WParam, (int)(IntPtr)msg.LParam);
+					onPedArrival((int)msg.WParam, (int)msg.LParam);
 					break;
 				case (PEDO_WM_PEDOMETERCOMPLETE):
-					onPedRemoved((int)(IntPtr)msg.WParam, (int)(IntPtr)msg.LParam);
+					onPedRemoved((int)msg.WParam, (int)msg.LParam);
 					break;
 				case(PEDO_WM_EXPORTDATAFINISH):
-					onPedExportComplete((int)(IntPtr)msg.WParam, (int)(IntPtr)msg.LParam);
+					onPedExportComplete((int)msg.WParam, (int)msg.LParam);
 					break;
 				case(PEDO_WM_EXPORTDATACHANGED):
-					onPedExportChanged((int)(IntPtr)msg.WParam, (int)(IntPtr)msg.LParam);
+					onPedExportChanged((int)msg.WParam, (int)msg.LParam);
 					break;
 			}
 			// The custom messages still go to the base handler, so normal form processing is never
@@ -766,9 +766,7 @@ namespace TorlaNia
 
 		private void setID(int pHandle, int ID)
 		{
-			int result;
-			result = doSetID(pHandle, ID);
-			if (result == BusyError)
+			if (doSetID(pHandle, ID) == BusyError)
 			{
 				// Only BusyError is queued for another try, up to RETRIES times. Any other
 				// non-zero result is dropped without a message.
@@ -784,9 +782,7 @@ namespace TorlaNia
 		
 		private void textOut(int pHandle, string txtout)
 		{
-			int result;
-			result = doTextOut(pHandle, txtout);
-			if (result == BusyError)
+			if (doTextOut(pHandle, txtout) == BusyError)
 			{
 				addRetry(pHandle, fnText, 0, txtout, RETRIES);
 			}
@@ -820,9 +816,7 @@ namespace TorlaNia
 
 		private void setDate(int pHandle)
 		{
-			int result;
-			result = doSetDate(pHandle);
-			if (result == BusyError)
+			if (doSetDate(pHandle) == BusyError)
 			{
 				addRetry(pHandle, fnDate, 0, "", RETRIES);
 			}
@@ -909,9 +903,7 @@ namespace TorlaNia
 
 		private void setName(int pHandle, string pName)
 		{
-			int result;
-			result = doSetName(pHandle, pName);
-			if (result == BusyError)
+			if (doSetName(pHandle, pName) == BusyError)
 			{
 				addRetry(pHandle, fnName, 0, pName, RETRIES);
 			}

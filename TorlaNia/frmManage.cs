@@ -799,7 +799,7 @@ namespace TorlaNia
 				lb1.Items.Insert(listPos, selStr);
 				lb1.SelectedIndex = listPos;
 				int p = Convert.ToInt32(selStr.Substring(0,3));
-				today.peds[cbPed.SelectedIndex].wStep[p] = (ushort)steps;
+				today.peds[cbPed.SelectedIndex].wStep[p] = steps;
 				nSteps.Text = ""; lSteps.Text = ""; bSave.Focus();
 				nSteps.Enabled = false;
 				reCalc(false);
@@ -900,11 +900,9 @@ namespace TorlaNia
 
 		DateTime StepToTime(int step)
 		{
-			DateTime retVal;
 			int hh = step / 30;
 			int mm = (step - (hh * 30)) * 2;
-			retVal = new DateTime(today.date.Year, today.date.Month, today.date.Day, hh, mm, 0);
-			return retVal;
+			return new DateTime(today.date.Year, today.date.Month, today.date.Day, hh, mm, 0);
 		}
 
 		private void reCalc(bool doSteps)
@@ -1084,8 +1082,7 @@ namespace TorlaNia
 		{
 			int hh = mins / 60;
 			int mm = mins - hh * 60;
-			string ss = hh.ToString("d2") + ":" + mm.ToString("d2");
-			return ss;
+			return hh.ToString("d2") + ":" + mm.ToString("d2");
 		}
 
 		private int maxActivityLength(int ped)
